@@ -1,0 +1,25 @@
+namespace MK_Tools_for_SOLIDWORKS_PDM.Properties {
+    
+    
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static Settings defaultInstance;
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        public Settings() {
+            global::ProtectionRuntime.Initializer.Run();
+        }
+        
+        static Settings() {
+            global::ProtectionRuntime.Initializer.Run();
+            defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        }
+    }
+}

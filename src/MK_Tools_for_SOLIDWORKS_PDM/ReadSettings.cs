@@ -1,0 +1,79 @@
+using Microsoft.Win32;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace MK_Tools_for_SOLIDWORKS_PDM
+{
+    /// <summary>
+    /// Holds settings shared across the add-in in static lists.
+    /// </summary>
+    class ReadSettings
+    {
+        public static List<Mainsettings> MainSettings = new List<Mainsettings>();
+        public static List<Tresordaten> Tresordaten = new List<Tresordaten>();
+        public static List<LinkSettings> LinkSettings = new List<LinkSettings>();
+
+        public static readonly string keyNameCU = "HKEY_CURRENT_USER";
+        public static readonly string keyNameLM = "HKEY_LOCAL_MACHINE";
+        public static readonly string mainRegPath = "SOFTWARE\\MKtools4SWPDM";
+        public static readonly string updateDownloadpath = Path.Combine(Path.GetTempPath(), "MK_SolidWorks_PDM_Tools.msi");
+
+        /// <summary>
+        /// Each call appends to the static lists, so a second call duplicates LinkSettings and
+        /// leaves MainSettings[0] holding the first read.
+        /// </summary>
+        public void ReadMainSettings()
+        {
+            InitMainSettings();
+            InitProgramSettings();
+
+            // This relies on InitMainSettings having added at least one entry.
+            if (string.IsNullOrEmpty(MainSettings[0].sqlServerpassword))
+            {
+                MainSettings[0].sqlServerpassword = "SQL_PASSWORD_PLACEHOLDER";
+            }
+        }
+
+        private void InitMainSettings()
+        {
+            // Missing or unparseable values fall back to defaults: autoUpdate true, other flags
+            // false, and a window of 832 x 549.
+            Mainsettings _Mainsettings = new Mainsettings
+            {
+                autoUpdate = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "AutoUpdate"), true),
+                sqlServername = Funktionen.RegistryReadValueCU(mainRegPath, "SQLServername"),
+                sqlServeruser = "Administrator",
+                sqlServerpassword = Funktionen.RegistryReadValueCU(mainRegPath, "SQLServerpassword"),
+                savePassword = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "SavePassword"), false),
+                cvs = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "CheckForNewVersion"), false),
+                regClient = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "ArchiveterverRegClient"), false),
+                updateDatabase = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "UpdateDatabase"), false),
+                updateVaultView = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "UpdateVaultView"), false),
+                registryUpdateArchive = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "UpdateArchiveRegistry"), false),
+                archiveFolder = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "ShowArchiveFolder"), false),
+                lastFunction = Funktionen.RegistryReadValueCU(mainRegPath, "LastFunction"),
+                windowSizeHeight = Funktionen.ConvertToInt(Funktionen.RegistryReadValueCU(mainRegPath, "WindowSizeHeight"), 549),
+                windowSizeWidth = Funktionen.ConvertToInt(Funktionen.RegistryReadValueCU(mainRegPath, "WindowSizeWidth"), 832)
+            };
+
+            MainSettings.Add(_Mainsettings);
+        }
+
+        private void InitProgramSettings()
+        {
+            // Shortcuts are read as 1-based value pairs such as Programs\Name:1 and
+            // Programs\Path:1. The count is read again on every pass of the loop.
+            for (int i = 0; i < Funktionen.CountRegCuString(mainRegPath, "Programs"); i++)
+            {
+                LinkSettings _ProgramSettings = new LinkSettings
+                {
+                    name = Funktionen.RegistryReadValueCU(mainRegPath, "Programs\\Name:" + (i + 1).ToString()),
+                    path = Funktionen.RegistryReadValueCU(mainRegPath, "Programs\\Path:" + (i + 1).ToString()),
+                };
+
+                LinkSettings.Add(_ProgramSettings);
+            }
+        }
+    }
+}
