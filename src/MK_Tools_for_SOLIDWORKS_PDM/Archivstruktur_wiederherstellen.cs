@@ -926,7 +926,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
         private void btnLocalView_Click(object sender, EventArgs e)
         {
-            _ = _f.SelectFolder(txtLocalView, lblLocalView);
+            _f.SelectFolder(txtLocalView, lblLocalView);
             // The "Netzwerk" choice from the folder picker is turned into a UNC prefix for the
             // user to complete.
             if (txtLocalView.Text == "Netzwerk")

@@ -30,6 +30,9 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         {
             _myVersion = Application.ProductVersion;
             _settings = new ReadSettings();
+            // Read before InitializeComponent: the form's scaling can already raise mainPanel_Resize,
+            // which reads the settings.
+            _settings.ReadMainSettings();
 
             //my UserControl
             tresor_Konfigurationspruefung = new Tresor_Konfigurationspruefung();
@@ -51,14 +54,11 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         #region MainTools
 
         /// <summary>
-        /// Settings must be read first: every later step reads ReadSettings.MainSettings[0], which
-        /// must then hold at least one entry.
+        /// The settings were read in the constructor: every step here reads
+        /// ReadSettings.MainSettings[0], which must then hold at least one entry.
         /// </summary>
         private void Main_Load(object sender, EventArgs e)
         {
-            //load settings
-            _settings.ReadMainSettings();
-
 
             //check for Update
             if (ReadSettings.MainSettings[0].autoUpdate == true)
@@ -103,7 +103,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
             // This one stored value is used as it stands; any other is decoded, and from here on
             // _f holds the decoded password.
-            if (_f.SQLPassword == "xEld3gc/LgFCSzAy8q5K/i==")
+            if (_f.SQLPassword == "SQL_PASSWORD_PLACEHOLDER")
             {
                 einstellungen.txtSQLPass.Text = _f.SQLPassword;
             }

@@ -292,7 +292,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         {
             // A new vault object is created on every selection, so the IsLoggedIn check below
             // applies to this fresh instance, not to an earlier login.
-            var v = (IEdmVault5)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(Language.VaultName)));
+            var v = (IEdmVault5)new EdmVault5();
             // Cleared before the lookup so the reset button treats the vault as offline if no view
             // matches, the login fails or an exception is caught.
             LoggedInUser = null;

@@ -1,11 +1,11 @@
-namespace PdmToolsSupport
+namespace ProtectionRuntime
 {
-	class ModuleInitializer
+	class Initializer
 	{
 		/// <summary>
 		/// Has an empty body, so calling it has no effect.
 		/// </summary>
-		internal static void Initialize()
+		internal static void Run()
 		{
 		}
 

@@ -41,6 +41,25 @@ namespace EPDM.Interop.epdm
 		public short mbLoggedIn;
 	}
 
+	[ComImport, Guid("0FD6C5A4-2B1B-4A8E-9C3F-8B6A1E3D2C10"), TypeIdentifier]
+	public interface IEdmObject5
+	{
+	}
+
+	[ComImport, Guid("6B0E4C2D-9A3F-4E51-8D27-3C1F0A9B7E64"), TypeIdentifier]
+	public interface IEdmVault7 : IEdmVault5
+	{
+	}
+
+	/// <summary>
+	/// The creatable vault object; <c>new EdmVault5()</c> makes its CoClass, the PDM client stand-in
+	/// in stubs/EPDM.
+	/// </summary>
+	[ComImport, Guid("3D8E1F20-7C45-4B9A-A6E2-5F0B9C4D1A77"), CoClass(typeof(EdmVault5Class))]
+	public interface EdmVault5 : IEdmVault5
+	{
+	}
+
 	[ComImport, Guid("E2FD98F4-2DF8-48AB-8E4F-4BBD6040FA30"), TypeIdentifier]
 	public interface IEdmAttribute5 : IEdmObject5
 	{

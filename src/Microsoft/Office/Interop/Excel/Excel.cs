@@ -37,7 +37,7 @@ namespace Microsoft.Office.Interop.Excel
 		/// cell. A zero index is rejected by Excel.
 		/// </summary>
 		[IndexerName("_Default"), DispId(0)]
-		object this[[In, Optional, MarshalAs(UnmanagedType.Struct)] object RowIndex, [In, Optional, MarshalAs(UnmanagedType.Struct)] object ColumnIndex] { [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: In, Optional, MarshalAs(UnmanagedType.Struct)] set; }
+		dynamic this[[In, Optional, MarshalAs(UnmanagedType.Struct)] object RowIndex, [In, Optional, MarshalAs(UnmanagedType.Struct)] object ColumnIndex] { [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Struct)] get; [DispId(0), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] [param: In, Optional, MarshalAs(UnmanagedType.Struct)] set; }
 		/// <summary>
 		/// Set this before writing values, so that text such as leading-zero IDs is not converted
 		/// to numbers.
@@ -48,6 +48,44 @@ namespace Microsoft.Office.Interop.Excel
 		int Row { [DispId(257), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)] get; }
 		[DispId(276)]
 		object WrapText { [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(276)] [return: MarshalAs(UnmanagedType.Struct)] get; [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(276)] [param: In, MarshalAs(UnmanagedType.Struct)] set; }
+	}
+
+	/// <summary>
+	/// The creatable application object; <c>new Application()</c> makes its CoClass, the Excel
+	/// stand-in in stubs/Excel.
+	/// </summary>
+	[ComImport, Guid("000208D5-0000-0000-C000-000000000046"), CoClass(typeof(ApplicationClass))]
+	public interface Application
+	{
+		Workbooks Workbooks { get; }
+		Window ActiveWindow { get; }
+		bool Visible { get; set; }
+		void Quit();
+	}
+
+	[ComImport, Guid("000208DA-0000-0000-C000-000000000046"), TypeIdentifier]
+	public interface Workbook
+	{
+		Sheets Sheets { get; }
+		object Title { get; set; }
+		object Author { get; set; }
+		object Subject { get; set; }
+		object Comments { get; set; }
+		void SaveAs([In, Optional] object Filename, [In, Optional] object FileFormat, [In, Optional] object Password, [In, Optional] object WriteResPassword, [In, Optional] object ReadOnlyRecommended, [In, Optional] object CreateBackup, [In, Optional] XlSaveAsAccessMode AccessMode, [In, Optional] object ConflictResolution, [In, Optional] object AddToMru, [In, Optional] object TextCodepage, [In, Optional] object TextVisualLayout, [In, Optional] object Local);
+		void Close([In, Optional] object SaveChanges, [In, Optional] object Filename, [In, Optional] object RouteWorkbook);
+	}
+
+	[ComImport, Guid("000208D8-0000-0000-C000-000000000046"), TypeIdentifier]
+	public interface Worksheet
+	{
+		string Name { get; set; }
+		Application Application { get; }
+		Range Columns { get; }
+		Range Rows { get; }
+		Range UsedRange { get; }
+		void Activate();
+		void Delete();
+		Range get_Range([In] object Cell1, [In, Optional] object Cell2);
 	}
 
 	[ComImport, Guid("000208D7-0000-0000-C000-000000000046"), TypeIdentifier]
@@ -63,11 +101,11 @@ namespace Microsoft.Office.Interop.Excel
 		/// <summary>
 		/// Sheet indexes are 1-based. A name string can also be passed.
 		/// </summary>
-		[DispId(170)]
-		object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [DispId(170), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
-		[SpecialName, MethodImpl(MethodImplOptions.InternalCall), DispId(0)]
+		[IndexerName("_Default"), DispId(0)]
+		object this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+		[SpecialName, MethodImpl(MethodImplOptions.InternalCall), DispId(170)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]
-		object get__Default([In, MarshalAs(UnmanagedType.Struct)] object Index);
+		object get_Item([In, MarshalAs(UnmanagedType.Struct)] object Index);
 	}
 
 	[ComImport, TypeIdentifier, InterfaceType((short) 2), Guid("00020893-0000-0000-C000-000000000046")]
