@@ -463,7 +463,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             List<string> filterList = new List<string> { };
             string cellValueNew = null;
 
-            string folderNodeName = System.IO.Path.Combine(new string[] { Application.StartupPath + "\\SQL-Queries\\" + trvSQLQueries.SelectedNode.FullPath + ".txt" });
+            string folderNodeName = System.IO.Path.Combine(new string[] { ((DirectoryInfo)trvSQLQueries.SelectedNode.Parent.Tag).FullName, trvSQLQueries.SelectedNode.Text + ".txt" });
             if (System.IO.File.Exists(folderNodeName))
             {
                 string selectsql = System.IO.File.ReadAllText(folderNodeName, Encoding.Default);
@@ -507,7 +507,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             // "SQL-Queries\2022\EPDM - Artikel\Teile".
             string path = trvSQLQueries.SelectedNode.FullPath.Replace(trvSQLQueries.SelectedNode.FullPath, trvSQLQueries.SelectedNode.TreeView.TopNode.Text + "\\" + cboVersion.Text + "\\" + trvSQLQueries.SelectedNode.Parent.Text + "\\" + trvSQLQueries.SelectedNode.Text);
 
-            string folderNodeName = System.IO.Path.Combine(new string[] { Application.StartupPath + "\\SQL-Queries\\" + path + ".txt" });
+            string folderNodeName = System.IO.Path.Combine(new string[] { Application.StartupPath + "\\" + path + ".txt" });
             if (System.IO.File.Exists(folderNodeName))
             {
                 string selectsql = System.IO.File.ReadAllText(folderNodeName, Encoding.Default);
@@ -715,17 +715,17 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             {
                 title = "Mustermann Datenbank_" + trvSQLQueries.SelectedNode.Text;
 
-                // A direct child of the SQL-Queries root maps to SQL-Queries\<parent>\<name>.txt.
-                // Deeper nodes also get the grandparent and the selected version inserted.
+                // A direct child of the SQL-Queries root maps to SQL-Queries\<version>\<name>.txt,
+                // deeper nodes to <grandparent>\<version>\<parent>\<name>.txt.
                 if (trvSQLQueries.SelectedNode.Parent != null)
                 {
                     if (trvSQLQueries.SelectedNode.Parent.FullPath == "SQL-Queries")
                     {
-                        sqlfile = Application.StartupPath + "\\SQL-Queries\\" + trvSQLQueries.SelectedNode.Parent.Text + "\\" + trvSQLQueries.SelectedNode.Text + ".txt";
+                        sqlfile = Application.StartupPath + "\\SQL-Queries\\" + cboVersion.Text + "\\" + trvSQLQueries.SelectedNode.Text + ".txt";
                     }
                     else
                     {
-                        sqlfile = Application.StartupPath + "\\SQL-Queries\\" + trvSQLQueries.SelectedNode.Parent.Parent.Text + "\\" + cboVersion.Text + "\\" + trvSQLQueries.SelectedNode.Parent.Text + "\\" + trvSQLQueries.SelectedNode.Text + ".txt";
+                        sqlfile = Application.StartupPath + "\\" + trvSQLQueries.SelectedNode.Parent.Parent.Text + "\\" + cboVersion.Text + "\\" + trvSQLQueries.SelectedNode.Parent.Text + "\\" + trvSQLQueries.SelectedNode.Text + ".txt";
                     }
                 }
                 if (_f.CheckFileExists(sqlfile))
@@ -887,14 +887,15 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         /// <summary>
         /// Splits the first line on the markers "Sheetname=" and "SpaltenStartzeile=" and drops
         /// empty parts. "Sheetname=ArtikelSpaltenStartzeile=A3" gives ["Artikel", "A3"]. More
-        /// marker sections add elements 2 and 3.
+        /// marker sections add elements 2 and 3. The line may start with "--", so that the header
+        /// is a SQL comment and the file runs as it is.
         /// </summary>
         private string[] ReadFirstLineSQLFile(FileInfo file)
         {
             string[] name;
             StreamReader tr = new StreamReader(file.FullName, Encoding.Default);
             string line = tr.ReadLine();
-            string[] delim = new string[2] { "Sheetname=", "SpaltenStartzeile=" };
+            string[] delim = new string[3] { "--", "Sheetname=", "SpaltenStartzeile=" };
             name = line.Split(delim, StringSplitOptions.RemoveEmptyEntries);
             tr.Close();
             return name;

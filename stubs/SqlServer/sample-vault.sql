@@ -1,0 +1,24 @@
+-- A small vault database for the SQL Server stand-in: the tables and columns the program reads and writes.
+CREATE TABLE tbl_ConfigSections_Targets (ID INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE Setup (Vaultname TEXT, Port INTEGER, VaultID TEXT, OrderData TEXT, Timestamp TEXT);
+CREATE TABLE PDMSE_Archive_Servers (ID INTEGER PRIMARY KEY, Servername TEXT, ArchiveRootpath TEXT, ServerPort INTEGER, Vaultname TEXT);
+CREATE TABLE PDMSE_CVS_Networkview (ID INTEGER PRIMARY KEY, Servername TEXT, Port INTEGER);
+CREATE TABLE Users (ID INTEGER PRIMARY KEY, Name TEXT, ServerName TEXT);
+CREATE TABLE Files (ID INTEGER PRIMARY KEY, Name TEXT, ArchiveServer TEXT, FilesystemPort TEXT);
+CREATE TABLE Databases (VaultID TEXT, OrderData TEXT, TimeStamp TEXT);
+CREATE TABLE Server_Database (Vaultname TEXT);
+CREATE TABLE PDMTVariablen (ID INTEGER PRIMARY KEY, Name TEXT, Type TEXT, Eindeutig TEXT, Pflichtwert TEXT, Versionsfrei TEXT, Versionsfreieigenschaft TEXT, Standardwert TEXT, Testwert TEXT, _PDM_IsLocalCreator TEXT, _PDM_IsConfigurabel TEXT, _PDM_IsSearchable TEXT, _PDM_StoreOnCheckIn TEXT, _PDM_UseOnCopy TEXT, Name_LocalCreator TEXT, Farbe TEXT, ToDelete TEXT, Sichern TEXT, Konstruktion TEXT, Arbeitsplan TEXT, Marcom TEXT, Datenaustausch TEXT, TabellenID TEXT);
+CREATE TABLE PDMTZAttributetoVariablen (ID INTEGER PRIMARY KEY, BlockID TEXT, Attribut TEXT, VariablenID TEXT, Extension1 TEXT);
+CREATE TABLE PDMTExtensions (ID INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE PDMTTabellen (ID INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE PDMTZAttributetoStamm (ID INTEGER PRIMARY KEY, ExtensionID TEXT);
+INSERT INTO tbl_ConfigSections_Targets (Name) VALUES ('Default');
+INSERT INTO Setup VALUES ('Tresor1', 3030, '5A1B2C3D-0000-4000-8000-000000000001', 'ORDER-1', '2026-01-01 10:00:00');
+INSERT INTO PDMSE_Archive_Servers (Servername, ArchiveRootpath, ServerPort, Vaultname) VALUES ('ARCHIV01', 'Tresor1\Archiv', 3030, 'Tresor1');
+INSERT INTO Users (Name, ServerName) VALUES ('Admin', 'ARCHIV01');
+INSERT INTO Files (Name, ArchiveServer, FilesystemPort) VALUES ('Teil1.sldprt', 'ARCHIV01', '3030');
+INSERT INTO Files (Name, ArchiveServer, FilesystemPort) VALUES ('Baugruppe1.sldasm', 'ARCHIV01', '3030');
+INSERT INTO Databases VALUES ('5A1B2C3D-0000-4000-8000-000000000001', 'ORDER-1', '2026-01-01 10:00:00');
+INSERT INTO Server_Database VALUES ('Tresor1');
+INSERT INTO PDMTVariablen (Name, Type, Eindeutig, Pflichtwert, Versionsfrei, Versionsfreieigenschaft) VALUES ('Benennung', '1', 'True', 'True', 'False', 'False');
+INSERT INTO PDMTExtensions (Name) VALUES ('sldprt');
