@@ -15,7 +15,7 @@ namespace EPDM.Interop.epdm
 	using System.Runtime.InteropServices;
 	using System.Xml.Linq;
 
-	public class EdmVault5Class : IEdmVault8, IEdmUserMgr5, IEdmVariableMgr6
+	public class EdmVault5Class : EdmVault5, IEdmVault8, IEdmUserMgr5, IEdmVariableMgr6
 	{
 		private readonly XElement data;
 		private string loggedInVault;
