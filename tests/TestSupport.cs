@@ -26,13 +26,8 @@ namespace Tests
         private readonly Queue<object> answers = new Queue<object>();
         private readonly Timer timer = new Timer { Interval = 50 };
 
-        public Dialogs(params object[] answers)
+        public Dialogs()
         {
-            foreach (object answer in answers)
-            {
-                this.answers.Enqueue(answer);
-            }
-
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -56,6 +51,14 @@ namespace Tests
                 }
             };
             timer.Start();
+        }
+
+        public void Answer(params object[] answers)
+        {
+            foreach (object answer in answers)
+            {
+                this.answers.Enqueue(answer);
+            }
         }
 
         public void Dispose()

@@ -347,7 +347,8 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 if (e.Node.Parent != null)
                 {
                     // A parent path of exactly "SQL-Queries" means the node is a direct child of
-                    // that root. Open, edit and delete are offered only there.
+                    // that root. Open, edit and delete are offered there; delete also on the queries
+                    // of User-Queries, where it deletes from.
                     if (e.Node.Parent.FullPath == "SQL-Queries")
                     {
                         dateiBearbeitenToolStripMenuItem.Visible = true;
@@ -361,7 +362,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                         dateiBearbeitenToolStripMenuItem.Visible = false;
                         dateiÖffnenToolStripMenuItem.Visible = false;
                         abfrageImportierenToolStripMenuItem.Visible = false;
-                        abfrageLöschenToolStripMenuItem.Visible = false;
+                        abfrageLöschenToolStripMenuItem.Visible = e.Node.Parent.FullPath == _dirUserQueries.Name;
                         // Deeper nodes (at least a grandparent) can still be exported to Excel.
                         if (e.Node.Parent.Parent != null)
                         {

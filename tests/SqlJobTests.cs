@@ -1,0 +1,132 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MK_Tools_for_SOLIDWORKS_PDM;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The jobs that run on the vault database, against the SQL Server stand-in.</summary>
+    public class SqlJobTests : IDisposable
+    {
+        private readonly SqlStandIn sql = new SqlStandIn();
+        private readonly Dialogs dialogs;
+        private readonly Main main;
+
+        public SqlJobTests()
+        {
+            Ui.ClearSettings();
+            dialogs = new Dialogs();
+            main = Ui.StartMain();
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            dialogs.Dispose();
+            sql.Dispose();
+        }
+
+        /// <summary>Enters server, user and password on the Einstellungen page.</summary>
+        private Einstellungen Connect(string password = SqlStandIn.Password)
+        {
+            Einstellungen settings = Open<Einstellungen>("tsEinstellungen", "einstellungen");
+            settings.cboServer.Text = sql.Server;
+            settings.txtSQLUser.Text = SqlStandIn.User;
+            settings.txtSQLPass.Text = password;
+            Ui.Call(settings, "txtSQLPass_Leave", settings.txtSQLPass, EventArgs.Empty);
+            return settings;
+        }
+
+        private T Open<T>(string button, string page)
+        {
+            Ui.Get<ToolStripButton>(main, button).PerformClick();
+            Application.DoEvents();
+            return Ui.Get<T>(main, page);
+        }
+
+        private TreeNode Query(Tresor_Konfigurationspruefung page, string name, MouseButtons button = MouseButtons.Left)
+        {
+            TreeView tree = Ui.Get<TreeView>(page, "trvSQLQueries");
+            TreeNode node = tree.Nodes.Cast<TreeNode>().SelectMany(root => root.Nodes.Cast<TreeNode>().Concat(root.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()))).First(n => n.Text == name);
+            tree.SelectedNode = node;
+            Ui.Call(page, "trvSQLQueries_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, button, 1, 0, 0));
+            return node;
+        }
+
+        [Fact]
+        public void ConnectionTestOpensTheVariablenDatabase()
+        {
+            Ui.Click(Connect(), "btnConnectionTest");
+            Assert.Equal("Die Verbindung wurde hergestellt und die Datenbank geöffnet.", dialogs.Messages.Single());
+        }
+
+        [Fact]
+        public void ConnectionTestWithAWrongPasswordShowsTheLoginError()
+        {
+            Ui.Click(Connect("falsch"), "btnConnectionTest");
+            Assert.StartsWith("SQL-Datenbankfehler: Login failed for user 'sa'.", dialogs.Messages.Single());
+        }
+
+        [Fact]
+        public void VaultCheckRunsFiltersAndReloadsAQuery()
+        {
+            sql.Execute("Tresor1", "INSERT INTO PDMSE_Archive_Servers (Servername, ArchiveRootpath, ServerPort, Vaultname) VALUES ('BACKUP02', 'Tresor1\\Backup', 3031, 'Tresor1')");
+            File.WriteAllBytes(Path.Combine(sql.Folder, "Andere.db"), new byte[0]);
+            sql.Execute("Andere", "CREATE TABLE Setup (Vaultname TEXT)");
+            Connect();
+            var page = Open<Tresor_Konfigurationspruefung>("tsTresorpruefung", "tresor_Konfigurationspruefung");
+
+            Ui.Call(page, "cboDatabase_DropDown", page.cboDatabase, EventArgs.Empty);
+            Assert.Equal(new[] { "Tresor1" }, page.cboDatabase.Items.Cast<string>());
+            page.cboDatabase.SelectedIndex = 0;
+            Assert.Equal("Tresor1", page.cboVault.Text);
+
+            Query(page, "Archivserver");
+            Assert.Equal(new[] { "ARCHIV01", "BACKUP02" }, page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Servername"].Value));
+
+            var columns = Ui.Get<ComboBox>(page, "cboColumnsDGV");
+            var filter = Ui.Get<ComboBox>(page, "cboFiltertext");
+            columns.SelectedItem = "ArchiveRootpath";
+            Assert.Equal(new[] { "Tresor1\\Archiv", "Tresor1\\Backup" }, filter.Items.Cast<string>());
+
+            filter.Text = "Back";
+            Ui.Click(page, "btnSearch");
+            Assert.Equal(new[] { "BACKUP02" }, page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Servername"].Value));
+            Ui.Click(page, "btnDeleteFilter");
+            Assert.Equal(2, page.dgvTest.Rows.Count);
+            Assert.Empty(dialogs.Messages);
+        }
+
+        [Fact]
+        public void VaultCheckImportsAndDeletesAUserQuery()
+        {
+            string file = Path.Combine(Ui.TempFolder(), "Eigene Abfrage.txt");
+            File.WriteAllText(file, "--Sheetname=EigeneSpaltenStartzeile=A1\r\nSELECT Name FROM Users");
+            var page = Open<Tresor_Konfigurationspruefung>("tsTresorpruefung", "tresor_Konfigurationspruefung");
+            dialogs.Answer(file);
+            Ui.Call(page, "abfrageImportierenToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            string copy = Path.Combine(Application.StartupPath, "User-Queries", "Eigene Abfrage.txt");
+            Assert.True(File.Exists(copy));
+            Query(page, "Eigene Abfrage", MouseButtons.Right);
+            Assert.True(Ui.Get<ToolStripMenuItem>(page, "abfrageLöschenToolStripMenuItem").Available);
+            dialogs.Answer(DialogResult.Yes);
+            Ui.Call(page, "abfrageLöschenToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal("Abfrage Eigene Abfrage wirklich löschen?", dialogs.Messages.Single());
+
+            Assert.False(File.Exists(copy));
+            Assert.DoesNotContain(Ui.Get<TreeView>(page, "trvSQLQueries").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()), n => n.Text == "Eigene Abfrage");
+        }
+
+        [Fact]
+        public void RunningAQueryWithoutADatabaseShowsTheProgramsMessage()
+        {
+            Connect();
+            var page = Open<Tresor_Konfigurationspruefung>("tsTresorpruefung", "tresor_Konfigurationspruefung");
+            Query(page, "Archivserver");
+            Assert.Equal("Keine Datenbank fürDatenbank ausgewählt !!!", dialogs.Messages.Single());
+        }
+    }
+}
