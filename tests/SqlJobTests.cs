@@ -8,20 +8,24 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The jobs that run on the vault database, against the SQL Server stand-in.</summary>
-    public class SqlJobTests : IDisposable
+    /// <summary>
+    /// A test of the program as it starts: the SQL Server stand-in, the dialog answerer, and Main
+    /// started from empty settings.
+    /// </summary>
+    public abstract class ProgramTest : IDisposable
     {
-        private readonly SqlStandIn sql = new SqlStandIn();
-        private readonly Dialogs dialogs;
-        private readonly Main main;
+        protected readonly SqlStandIn sql = new SqlStandIn();
+        protected readonly Dialogs dialogs;
+        protected readonly Main main;
 
-        public SqlJobTests()
+        protected ProgramTest()
         {
             Ui.ClearSettings();
             dialogs = new Dialogs();
             main = Ui.StartMain();
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             main.Dispose();
             dialogs.Dispose();
@@ -29,7 +33,7 @@ namespace Tests
         }
 
         /// <summary>Enters server, user and password on the Einstellungen page.</summary>
-        private Einstellungen Connect(string password = SqlStandIn.Password)
+        protected Einstellungen Connect(string password = SqlStandIn.Password)
         {
             Einstellungen settings = Open<Einstellungen>("tsEinstellungen", "einstellungen");
             settings.cboServer.Text = sql.Server;
@@ -39,13 +43,27 @@ namespace Tests
             return settings;
         }
 
-        private T Open<T>(string button, string page)
+        /// <summary>Clicks a toolbar button and returns the page it shows.</summary>
+        protected T Open<T>(string button, string page)
         {
             Ui.Get<ToolStripButton>(main, button).PerformClick();
             Application.DoEvents();
             return Ui.Get<T>(main, page);
         }
 
+        /// <summary>Chooses the vault database on the Tresor page, as the other pages take it from there.</summary>
+        protected Tresor_Konfigurationspruefung ChooseDatabase()
+        {
+            var page = Open<Tresor_Konfigurationspruefung>("tsTresorpruefung", "tresor_Konfigurationspruefung");
+            Ui.Call(page, "cboDatabase_DropDown", page.cboDatabase, EventArgs.Empty);
+            page.cboDatabase.SelectedItem = "Tresor1";
+            return page;
+        }
+    }
+
+    /// <summary>The jobs that run on the vault database, against the SQL Server stand-in.</summary>
+    public class SqlJobTests : ProgramTest
+    {
         private TreeNode Query(Tresor_Konfigurationspruefung page, string name, MouseButtons button = MouseButtons.Left)
         {
             TreeView tree = Ui.Get<TreeView>(page, "trvSQLQueries");
@@ -70,7 +88,7 @@ namespace Tests
         }
 
         [Fact]
-        public void VaultCheckRunsFiltersAndReloadsAQuery()
+        public void VaultCheckListsVaultDatabasesRunsFiltersAndReloadsAQuery()
         {
             sql.Execute("Tresor1", "INSERT INTO PDMSE_Archive_Servers (Servername, ArchiveRootpath, ServerPort, Vaultname) VALUES ('BACKUP02', 'Tresor1\\Backup', 3031, 'Tresor1')");
             File.WriteAllBytes(Path.Combine(sql.Folder, "Andere.db"), new byte[0]);
