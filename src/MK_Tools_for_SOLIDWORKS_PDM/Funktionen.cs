@@ -253,6 +253,11 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                     {
                         return true;
                     }
+
+                    if (value == "0" || value.ToLower() == bool.FalseString.ToLower())
+                    {
+                        return false;
+                    }
                 }
 
                 if (defaultvalue)

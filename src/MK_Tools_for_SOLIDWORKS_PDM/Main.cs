@@ -142,7 +142,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                     // null branch only matters if a null item is in the list.
                     if (btn != null)
                     {
-                        if (btn.Text == ReadSettings.MainSettings[0].lastFunction && ReadSettings.LinkSettings.Count != 0)
+                        if (btn.Text == ReadSettings.MainSettings[0].lastFunction && (btn != tsProgramme || ReadSettings.LinkSettings.Count != 0))
                         {
                             btn.PerformClick();
                             break;
@@ -338,12 +338,12 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
         /// <summary>
         /// Only the resizable page is tracked, and only in the normal window state, so maximized or
-        /// minimized sizes are never saved. The check compares against the title of the first
-        /// toolbar button, which is what LastFunction holds for that page.
+        /// minimized sizes are never saved. The check asks whether that page is shown: while the
+        /// form is built, LastFunction still holds the page of the last session.
         /// </summary>
         private void mainPanel_Resize(object sender, EventArgs e)
         {
-            if (_f.LastFunction == "CALNELIA Tools for SOLIDWORKS PDM" && this.WindowState==FormWindowState.Normal)
+            if (mainPanel.Contains(tresor_Konfigurationspruefung) && this.WindowState==FormWindowState.Normal)
             {
                 _f.WindowSizeHeight = this.Size.Height;
                 _f.WindowSizeWidth = this.Size.Width;

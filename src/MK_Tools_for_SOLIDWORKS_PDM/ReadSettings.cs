@@ -14,7 +14,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         public static List<Tresordaten> Tresordaten = new List<Tresordaten>();
         public static List<LinkSettings> LinkSettings = new List<LinkSettings>();
 
-        public static readonly string keyNameCU = "HKEY_CURRENT_USER";
+        public static readonly string keyNameCU = "HKEY_CURRENT_USER\\SOFTWARE\\MKtools4SWPDM";
         public static readonly string keyNameLM = "HKEY_LOCAL_MACHINE";
         public static readonly string mainRegPath = "SOFTWARE\\MKtools4SWPDM";
         public static readonly string updateDownloadpath = Path.Combine(Path.GetTempPath(), "MK_SolidWorks_PDM_Tools.msi");
@@ -42,19 +42,19 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             Mainsettings _Mainsettings = new Mainsettings
             {
                 autoUpdate = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "AutoUpdate"), true),
-                sqlServername = Funktionen.RegistryReadValueCU(mainRegPath, "SQLServername"),
+                sqlServername = Funktionen.RegistryReadValueCU(mainRegPath, "sqlServername"),
                 sqlServeruser = "Administrator",
-                sqlServerpassword = Funktionen.RegistryReadValueCU(mainRegPath, "SQLServerpassword"),
-                savePassword = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "SavePassword"), false),
-                cvs = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "CheckForNewVersion"), false),
-                regClient = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "ArchiveterverRegClient"), false),
-                updateDatabase = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "UpdateDatabase"), false),
-                updateVaultView = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "UpdateVaultView"), false),
-                registryUpdateArchive = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "UpdateArchiveRegistry"), false),
-                archiveFolder = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "ShowArchiveFolder"), false),
-                lastFunction = Funktionen.RegistryReadValueCU(mainRegPath, "LastFunction"),
-                windowSizeHeight = Funktionen.ConvertToInt(Funktionen.RegistryReadValueCU(mainRegPath, "WindowSizeHeight"), 549),
-                windowSizeWidth = Funktionen.ConvertToInt(Funktionen.RegistryReadValueCU(mainRegPath, "WindowSizeWidth"), 832)
+                sqlServerpassword = Funktionen.RegistryReadValueCU(mainRegPath, "sqlServerpassword"),
+                savePassword = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "savePassword"), false),
+                cvs = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "chkCVS"), false),
+                regClient = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "chkRegClient"), false),
+                updateDatabase = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "chkUpdateDatabase"), false),
+                updateVaultView = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "chkUpdateVaultView"), false),
+                registryUpdateArchive = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "chkRegistryUpdateArchive"), false),
+                archiveFolder = Funktionen.ConvertToBool(Funktionen.RegistryReadValueCU(mainRegPath, "chkArchiveFolder"), false),
+                lastFunction = Funktionen.RegistryReadValueCU(mainRegPath, "letzteFunktion"),
+                windowSizeHeight = Funktionen.ConvertToInt(Funktionen.RegistryReadValueCU(mainRegPath, "windowSizeHeight"), 549),
+                windowSizeWidth = Funktionen.ConvertToInt(Funktionen.RegistryReadValueCU(mainRegPath, "windowSizeWidth"), 832)
             };
 
             MainSettings.Add(_Mainsettings);
@@ -62,14 +62,14 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
         private void InitProgramSettings()
         {
-            // Shortcuts are read as 1-based value pairs such as Programs\Name:1 and
-            // Programs\Path:1. The count is read again on every pass of the loop.
-            for (int i = 0; i < Funktionen.CountRegCuString(mainRegPath, "Programs"); i++)
+            // Shortcuts are read as 1-based value pairs such as Programm_1 and Dateipfad1, as
+            // Funktionen.SetProgramsRegistry writes them. The count is read again on every pass.
+            for (int i = 0; i < Funktionen.CountRegCuString(mainRegPath, "Programm_"); i++)
             {
                 LinkSettings _ProgramSettings = new LinkSettings
                 {
-                    name = Funktionen.RegistryReadValueCU(mainRegPath, "Programs\\Name:" + (i + 1).ToString()),
-                    path = Funktionen.RegistryReadValueCU(mainRegPath, "Programs\\Path:" + (i + 1).ToString()),
+                    name = Funktionen.RegistryReadValueCU(mainRegPath, "Programm_" + (i + 1).ToString()),
+                    path = Funktionen.RegistryReadValueCU(mainRegPath, "Dateipfad" + (i + 1).ToString()),
                 };
 
                 LinkSettings.Add(_ProgramSettings);
