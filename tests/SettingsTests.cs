@@ -99,6 +99,17 @@ namespace Tests
             Assert.IsType<Archivstruktur_wiederherstellen>(Ui.Get<Panel>(main, "mainPanel").Controls[0]);
         }
 
+        [Theory]
+        [InlineData("True", false, true)]
+        [InlineData("1", false, true)]
+        [InlineData("False", true, false)]
+        [InlineData("", true, true)]
+        [InlineData("kaputt", false, false)]
+        public void StoredSwitchesAreReadAndMissingOnesTakeTheirDefault(string stored, bool defaultValue, bool read)
+        {
+            Assert.Equal(read, Funktionen.ConvertToBool(stored, defaultValue));
+        }
+
         [Fact]
         public void DroppedLinksShowTheProgramsButtonAndComeBackAfterARestart()
         {

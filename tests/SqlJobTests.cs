@@ -139,6 +139,18 @@ namespace Tests
         }
 
         [Fact]
+        public void OnlyVaultDatabasesPassTheTableCheckAndAnEmptyNameIsTheDefaultDatabase()
+        {
+            Connect();
+            var f = new Funktionen();
+            Assert.True(f.SQLPDMTableCheck("Tresor1"));
+            Assert.False(f.SQLPDMTableCheck("Variablen"));
+            Assert.True(f.SQLCheckDatabaseExists(""));
+            Assert.False(f.SQLCheckDatabaseExists("Fehlt"));
+            Assert.Empty(dialogs.Messages);
+        }
+
+        [Fact]
         public void RunningAQueryWithoutADatabaseShowsTheProgramsMessage()
         {
             Connect();

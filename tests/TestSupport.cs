@@ -112,6 +112,7 @@ namespace Tests
             ReadSettings.MainSettings.Clear();
             ReadSettings.Tresordaten.Clear();
             ReadSettings.LinkSettings.Clear();
+            Environment.SetEnvironmentVariable("EPDM_DATA", Repo("stubs/EPDM/sample-vault.xml"));
             var main = new Main();
             main.Show();
             Application.DoEvents();

@@ -539,7 +539,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         // Abfrage mit Integer Wert in SQL anstoßen
         public int SQLQueryInt(string sqlCommand, string initialcatalog)
         {
-            int returnvalue = 1;
+            int returnvalue = 0;
             if (SQLCheckDatabaseExists(initialcatalog))
             {
                 var myConnection = new SqlConnection();

@@ -1032,7 +1032,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         /// <param name="value">VarType</param>
         public void TransType(string value)
         {
-            if (value == "edmVarStr")
+            if (value == "EdmVarType_Text")
             {
                 _type = "Text";
                 return;
@@ -1042,17 +1042,17 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 _type = "Liste";
                 return;
             }
-            if (value == "edmVarDouble")
+            if (value == "EdmVarType_Float" || value == "EdmVarType_Int")
             {
                 _type = "Zahl";
                 return;
             }
-            if (value == "edmVarDate")
+            if (value == "EdmVarType_Date")
             {
                 _type = "Datum";
                 return;
             }
-            if (value == "edmVarCheckBox")
+            if (value == "EdmVarType_Bool")
             {
                 _type = "Ja Nein";
                 return;

@@ -333,6 +333,7 @@ namespace SqlServerStub
                 Execute("INSERT INTO temp.sysdatabases (name) VALUES (@name)", new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>("@name", Path.GetFileNameWithoutExtension(file)) });
             }
 
+            bool ok = true;
             for (int i = 0; i < statements.Count; i++)
             {
                 ushort more = (ushort)(i < statements.Count - 1 ? DoneMore : 0);
@@ -364,9 +365,14 @@ namespace SqlServerStub
                 }
                 catch (SqlError error)
                 {
+                    // A missing procedure ends only its statement; any other error the batch.
                     Error(error);
-                    Done(doneToken, DoneError, 0);
-                    return false;
+                    Done(doneToken, (ushort)(DoneError | (error.Number == 2812 ? more : 0)), 0);
+                    ok = false;
+                    if (error.Number != 2812 || more == 0)
+                    {
+                        return false;
+                    }
                 }
                 catch (SqliteException ex)
                 {
@@ -384,7 +390,7 @@ namespace SqlServerStub
                 Done(doneToken, 0, 0);
             }
 
-            return true;
+            return ok;
         }
 
         // Splits a batch at semicolons and at lines that start a new statement, outside strings,
