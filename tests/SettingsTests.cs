@@ -122,6 +122,7 @@ namespace Tests
             Restart();
 
             Assert.Equal(new[] { "Liste.txt|" + text, "werkzeug.sh|" + script }, ReadSettings.LinkSettings.Select(l => l.name + "|" + l.path));
+            Assert.True(Ui.Get<ToolStripButton>(main, "tsProgramme").Visible);
             var page = Page<ProgrammeStarten>("tsProgramme", "ProgrammeStarten");
             Assert.Equal(2, Ui.Get<FlowLayoutPanel>(page, "flpProgramme").Controls.Count);
             Assert.Empty(dialogs.Messages);
