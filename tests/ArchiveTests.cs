@@ -83,6 +83,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ThePagesOwnDatabaseListSendsTheBareNameAndGetsSqlServersError()
+        {
+            Ui.Call(page, "cboDatabase_DropDown", page.cboDatabase, EventArgs.Empty);
+            Assert.StartsWith("SQL-Datenbankfehler: Could not find stored procedure 'sys.databases'.", dialogs.Messages.Single());
+            Assert.Empty(page.cboDatabase.Items);
+        }
+
+        [Fact]
         public void AnEmptyRequiredFieldStopsStart()
         {
             page.chkUpdateDatabase.Checked = true;
