@@ -327,10 +327,14 @@ namespace SqlServerStub
         private bool Run(string sql, List<KeyValuePair<string, object>> parameters, byte doneToken)
         {
             List<string> statements = Split(sql).Where(s => Regex.Replace(s, @"--[^\n]*|/\*.*?\*/", "", RegexOptions.Singleline).Trim() != "").ToList();
-            Execute("DELETE FROM temp.sysdatabases", null);
-            foreach (string file in Directory.GetFiles(folder, "*.db"))
+            // The database list is read from the data folder only for a batch that asks for it.
+            if (Regex.IsMatch(sql, @"sysdatabases|sys\.databases", RegexOptions.IgnoreCase))
             {
-                Execute("INSERT INTO temp.sysdatabases (name) VALUES (@name)", new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>("@name", Path.GetFileNameWithoutExtension(file)) });
+                Execute("DELETE FROM temp.sysdatabases", null);
+                foreach (string file in Directory.GetFiles(folder, "*.db"))
+                {
+                    Execute("INSERT INTO temp.sysdatabases (name) VALUES (@name)", new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>("@name", Path.GetFileNameWithoutExtension(file)) });
+                }
             }
 
             bool ok = true;
