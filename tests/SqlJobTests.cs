@@ -108,6 +108,7 @@ namespace Tests
             var filter = Ui.Get<ComboBox>(page, "cboFiltertext");
             columns.SelectedItem = "ArchiveRootpath";
             Assert.Equal(new[] { "Tresor1\\Archiv", "Tresor1\\Backup" }, filter.Items.Cast<string>());
+            Assert.True(filter.Enabled && Ui.Get<Button>(page, "btnSearch").Enabled);
 
             filter.Text = "Back";
             Ui.Click(page, "btnSearch");
@@ -118,16 +119,24 @@ namespace Tests
         }
 
         [Fact]
-        public void VaultCheckImportsAndDeletesAUserQuery()
+        public void VaultCheckImportsRunsFiltersAndDeletesAUserQuery()
         {
             string file = Path.Combine(Ui.TempFolder(), "Eigene Abfrage.txt");
             File.WriteAllText(file, "--Sheetname=EigeneSpaltenStartzeile=A1\r\nSELECT Name FROM Users");
-            var page = Open<Tresor_Konfigurationspruefung>("tsTresorpruefung", "tresor_Konfigurationspruefung");
+            sql.Execute("Tresor1", "INSERT INTO Users (Name) VALUES ('Gast')");
+            Connect();
+            var page = ChooseDatabase();
             dialogs.Answer(file);
             Ui.Call(page, "abfrageImportierenToolStripMenuItem_Click", null, EventArgs.Empty);
 
             string copy = Path.Combine(Application.StartupPath, "User-Queries", "Eigene Abfrage.txt");
             Assert.True(File.Exists(copy));
+            Query(page, "Eigene Abfrage");
+            Assert.Equal(new[] { "Admin", "Gast" }, page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value));
+            Ui.Get<ComboBox>(page, "cboColumnsDGV").SelectedItem = "Name";
+            Ui.Get<ComboBox>(page, "cboFiltertext").Text = "Ga";
+            Ui.Click(page, "btnSearch");
+            Assert.Equal(new[] { "Gast" }, page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value));
             Query(page, "Eigene Abfrage", MouseButtons.Right);
             Assert.True(Ui.Get<ToolStripMenuItem>(page, "abfrageLöschenToolStripMenuItem").Available);
             dialogs.Answer(DialogResult.Yes);

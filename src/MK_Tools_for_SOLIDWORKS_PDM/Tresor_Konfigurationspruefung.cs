@@ -414,7 +414,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 }
                 // A second lookup built from the node's FullPath under the application folder,
                 // using the tree's path separator.
-                string folderNodeName = System.IO.Path.Combine(new string[] { Application.StartupPath + "\\SQL-Queries\\" + e.Node.FullPath + ".txt" });
+                string folderNodeName = System.IO.Path.Combine(new string[] { Application.StartupPath + "\\" + e.Node.FullPath + ".txt" });
                 if (System.IO.File.Exists(folderNodeName))
                 {
                     string selectsql = System.IO.File.ReadAllText(folderNodeName, Encoding.Default);
@@ -503,12 +503,9 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
         private void FilterGrid()
         {
-            // Rebuilds the path from the top node text, the selected version, the parent folder
-            // and the node. Example: node "Teile" under "EPDM - Artikel" with version "2022" gives
-            // "SQL-Queries\2022\EPDM - Artikel\Teile".
-            string path = trvSQLQueries.SelectedNode.FullPath.Replace(trvSQLQueries.SelectedNode.FullPath, trvSQLQueries.SelectedNode.TreeView.TopNode.Text + "\\" + cboVersion.Text + "\\" + trvSQLQueries.SelectedNode.Parent.Text + "\\" + trvSQLQueries.SelectedNode.Text);
-
-            string folderNodeName = System.IO.Path.Combine(new string[] { Application.StartupPath + "\\" + path + ".txt" });
+            // The query file lies in the folder of the node's parent. Example: node "Teile" under
+            // "EPDM - Artikel" with version "2022" gives "SQL-Queries\2022\EPDM - Artikel\Teile".
+            string folderNodeName = System.IO.Path.Combine(new string[] { ((DirectoryInfo)trvSQLQueries.SelectedNode.Parent.Tag).FullName, trvSQLQueries.SelectedNode.Text + ".txt" });
             if (System.IO.File.Exists(folderNodeName))
             {
                 string selectsql = System.IO.File.ReadAllText(folderNodeName, Encoding.Default);
@@ -1309,6 +1306,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             this.cboColumnsDGV.TabIndex = 6;
             this.cboColumnsDGV.SelectedIndexChanged += new System.EventHandler(this.cboColumnsDGV_SelectedIndexChanged);
             this.cboColumnsDGV.TextChanged += new System.EventHandler(this.cboColumnsDGV_TextChanged);
+            this.cboColumnsDGV.SelectedIndexChanged += new System.EventHandler(this.cboColumnsDGV_TextChanged);
             // 
             // trvSQLQueries
             // 
