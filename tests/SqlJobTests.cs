@@ -7,7 +7,6 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The jobs that run on the vault database, against the SQL Server stand-in.</summary>
     /// <summary>
     /// A test of the program as it starts: the SQL Server stand-in, the dialog answerer, and Main
     /// started from empty settings.
@@ -73,6 +72,11 @@ namespace Tests
             return node;
         }
 
+        private static object[] Column(Tresor_Konfigurationspruefung page, string name)
+        {
+            return page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[name].Value).ToArray();
+        }
+
         [Fact]
         public void ConnectionTestOpensTheVariablenDatabase()
         {
@@ -102,7 +106,7 @@ namespace Tests
             Assert.Equal("Tresor1", page.cboVault.Text);
 
             Query(page, "Archivserver");
-            Assert.Equal(new[] { "ARCHIV01", "BACKUP02" }, page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Servername"].Value));
+            Assert.Equal(new[] { "ARCHIV01", "BACKUP02" }, Column(page, "Servername"));
 
             var columns = Ui.Get<ComboBox>(page, "cboColumnsDGV");
             var filter = Ui.Get<ComboBox>(page, "cboFiltertext");
@@ -112,7 +116,7 @@ namespace Tests
 
             filter.Text = "Back";
             Ui.Click(page, "btnSearch");
-            Assert.Equal(new[] { "BACKUP02" }, page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Servername"].Value));
+            Assert.Equal(new[] { "BACKUP02" }, Column(page, "Servername"));
             Ui.Click(page, "btnDeleteFilter");
             Assert.Equal(2, page.dgvTest.Rows.Count);
             Assert.Empty(dialogs.Messages);
@@ -132,11 +136,11 @@ namespace Tests
             string copy = Path.Combine(Application.StartupPath, "User-Queries", "Eigene Abfrage.txt");
             Assert.True(File.Exists(copy));
             Query(page, "Eigene Abfrage");
-            Assert.Equal(new[] { "Admin", "Gast" }, page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value));
+            Assert.Equal(new[] { "Admin", "Gast" }, Column(page, "Name"));
             Ui.Get<ComboBox>(page, "cboColumnsDGV").SelectedItem = "Name";
             Ui.Get<ComboBox>(page, "cboFiltertext").Text = "Ga";
             Ui.Click(page, "btnSearch");
-            Assert.Equal(new[] { "Gast" }, page.dgvTest.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value));
+            Assert.Equal(new[] { "Gast" }, Column(page, "Name"));
             Query(page, "Eigene Abfrage", MouseButtons.Right);
             Assert.True(Ui.Get<ToolStripMenuItem>(page, "abfrageLöschenToolStripMenuItem").Available);
             dialogs.Answer(DialogResult.Yes);

@@ -161,32 +161,29 @@ namespace Tests
             Execute("Tresor1", File.ReadAllText(Ui.Repo("stubs/SqlServer/sample-vault.sql")));
         }
 
-        /// <summary>Points the program's settings at this server.</summary>
-        public void Use()
-        {
-            ReadSettings.MainSettings[0].sqlServername = Server;
-            ReadSettings.MainSettings[0].sqlServeruser = User;
-            ReadSettings.MainSettings[0].sqlServerpassword = Password;
-        }
-
         public void Execute(string database, string sql)
         {
-            using (var connection = new SqlConnection("Server=" + Server + ";initial catalog=" + database + ";User ID=" + User + ";Password=" + Password))
+            using (SqlConnection connection = Open(database))
             {
-                connection.Open();
                 new SqlCommand(sql, connection).ExecuteNonQuery();
             }
         }
 
         public DataTable Query(string database, string sql)
         {
-            using (var connection = new SqlConnection("Server=" + Server + ";initial catalog=" + database + ";User ID=" + User + ";Password=" + Password))
+            using (SqlConnection connection = Open(database))
             {
-                connection.Open();
                 var table = new DataTable();
                 table.Load(new SqlCommand(sql, connection).ExecuteReader());
                 return table;
             }
+        }
+
+        private SqlConnection Open(string database)
+        {
+            var connection = new SqlConnection("Server=" + Server + ";initial catalog=" + database + ";User ID=" + User + ";Password=" + Password);
+            connection.Open();
+            return connection;
         }
 
         public void Dispose()
