@@ -66,6 +66,7 @@ namespace SqlServerStub
         private const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10;
         private static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
         private static readonly string[] Keywords = { "SELECT", "INSERT", "UPDATE", "DELETE", "EXEC", "EXECUTE", "CREATE", "DROP", "ALTER", "WITH", "SET", "DECLARE" };
+        private static readonly Regex Comments = new Regex(@"--[^\n]*|/\*.*?\*/", RegexOptions.Singleline);
 
         private readonly Stream stream;
         private readonly string folder, user, password;
@@ -326,7 +327,7 @@ namespace SqlServerStub
         // Runs each statement of the text; the first error ends the batch, as a compile error does.
         private bool Run(string sql, List<KeyValuePair<string, object>> parameters, byte doneToken)
         {
-            List<string> statements = Split(sql).Where(s => Regex.Replace(s, @"--[^\n]*|/\*.*?\*/", "", RegexOptions.Singleline).Trim() != "").ToList();
+            List<string> statements = Split(sql).Where(s => Comments.Replace(s, "").Trim() != "").ToList();
             // The database list is read from the data folder only for a batch that asks for it.
             if (Regex.IsMatch(sql, @"sysdatabases|sys\.databases", RegexOptions.IgnoreCase))
             {
@@ -343,7 +344,7 @@ namespace SqlServerStub
                 ushort more = (ushort)(i < statements.Count - 1 ? DoneMore : 0);
                 try
                 {
-                    string text = Regex.Replace(statements[i], @"--[^\n]*|/\*.*?\*/", " ", RegexOptions.Singleline).Trim();
+                    string text = Comments.Replace(statements[i], " ").Trim();
                     string first = Regex.Match(text, @"^[^\s(;]+").Value;
                     if (Keywords.Contains(first.ToUpperInvariant()) && !first.ToUpperInvariant().StartsWith("EXEC"))
                     {
