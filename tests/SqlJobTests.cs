@@ -119,6 +119,11 @@ namespace Tests
             Assert.Equal(new[] { "BACKUP02" }, Column(page, "Servername"));
             Ui.Click(page, "btnDeleteFilter");
             Assert.Equal(2, page.dgvTest.Rows.Count);
+
+            columns.SelectedItem = "ServerPort";
+            filter.Text = "3031";
+            Ui.Click(page, "btnSearch");
+            Assert.Equal(new[] { "BACKUP02" }, Column(page, "Servername"));
             Assert.Empty(dialogs.Messages);
         }
 

@@ -530,9 +530,10 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 }
                 else
                 {
-                    // Substring match in a DataView RowFilter. Single quotes are doubled so the
-                    // text stays one string literal, e.g. O'Neil becomes 'O''Neil'.
-                    dt.DefaultView.RowFilter = string.Format("{0} LIKE '%{1}%' ", cboColumnsDGV.Text, cboFiltertext.Text.Replace("'", "''"));
+                    // Substring match in a DataView RowFilter; the column is compared as text, so
+                    // number columns match too. Single quotes are doubled so the text stays one
+                    // string literal, e.g. O'Neil becomes 'O''Neil'.
+                    dt.DefaultView.RowFilter = string.Format("CONVERT({0}, 'System.String') LIKE '%{1}%' ", cboColumnsDGV.Text, cboFiltertext.Text.Replace("'", "''"));
                     dgvTest.DataSource = dt;
                 }
             }
