@@ -165,5 +165,17 @@ namespace Tests
             Assert.Equal("The path:\n" + gone + "\ndoes not exist!\nDo you want to remove it?", dialogs.Messages.Single());
             Assert.Equal(new[] { "Da.txt" }, ReadSettings.LinkSettings.Select(l => l.name));
         }
+
+        [Fact]
+        public void AHiddenFolderIsAFolderAndALinkWithoutIconLeavesTheLaterButtons()
+        {
+            string hidden = Path.Combine(folder, ".Ablage");
+            Directory.CreateDirectory(hidden);
+            ReadSettings.LinkSettings.Add(new LinkSettings { name = ".Ablage", path = hidden });
+            Drop(main, NewFile("Da.txt"));
+            var page = Page<ProgrammeStarten>("tsProgramme", "ProgrammeStarten");
+            Assert.StartsWith(@"Could not read Icon for file: C:\Windows\explorer.exe", dialogs.Messages.Last());
+            Assert.NotNull(Ui.Get<FlowLayoutPanel>(page, "flpProgramme").Controls["FLP2"]);
+        }
     }
 }

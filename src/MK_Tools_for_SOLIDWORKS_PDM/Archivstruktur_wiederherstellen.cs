@@ -162,9 +162,10 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                         _ = cboArchiveServer.Items.Add(Environment.MachineName);
                     }
 
-                    // Without CVS, no server is preselected. ArchivserverOld keeps any earlier
-                    // value, which steers the choice of UPDATE statement later.
+                    // Without CVS, no server is preselected, and no old name from another
+                    // database is kept, so the update finds the rows by port, root path and vault.
                     cboArchiveServer.Text = "";
+                    ArchivserverOld = null;
                     cboArchiveRootPathDB.SelectedItem = null;
                     txtArchiveRootPath.Text = "";
                 }
@@ -185,6 +186,11 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         {
             if (string.IsNullOrEmpty(cbonewvault.Text))
             {
+                if (ReadSettings.Tresordaten.Count > 1)
+                {
+                    ReadSettings.Tresordaten[1] = new Tresordaten();
+                }
+
                 txtnewvaultid.Text = "";
                 txtneworderdata.Text = "";
                 txtnewtimestamp.Text = "";
@@ -202,7 +208,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             Cursor.Current = Cursors.WaitCursor;
             cbonewvault.Items.Clear();
             // The leading empty entry lets the user clear the target vault, which blanks the new
-            // ID fields.
+            // ID fields and the target's data in slot 1.
             _ = cbonewvault.Items.Add("");
             System.Data.DataTable tblDatabases = _f.FillData("sys.databases", "");
             for (int i = 0; i < tblDatabases.Rows.Count; i++)
@@ -279,9 +285,9 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
         private void cboArchiveRootPathDB_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // This checks the registry key named by _f.ArchiveRootpathDB, which holds the value
-            // before this selection change. Its default value becomes the archive root path used
-            // for registry entries and folder creation.
+            // This checks the registry key of the chosen entry. Its default value becomes the
+            // archive root path used for registry entries and folder creation.
+            _f.ArchiveRootpathDB = cboArchiveRootPathDB.Text;
             if (_f.CheckRegKeyLM(@"SOFTWARE\WOW6432Node\Solidworks PDM WGCL\Vault names\" + _f.ArchiveRootpathDB))
             {
                 if (!string.IsNullOrEmpty(cboArchiveRootPathDB.Text))
@@ -630,6 +636,10 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                         }
                     }
                 }
+                else
+                {
+                    sfd.FileName = "";
+                }
             }
 
             if (chkUpdateVaultView.Checked)
@@ -687,8 +697,8 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 };
 
                 // SaveFileDialog.FileName is non-empty only if the cache export above ran and was
-                // confirmed, or at least preset. In that case the .reg file is written next to the
-                // cache file without asking again, by swapping the file name.
+                // confirmed. In that case the .reg file is written next to the cache file without
+                // asking again.
                 if (string.IsNullOrEmpty(sfd.FileName)) // Beim vorherigen Export Views wurde der Dateiname schon festgelegt
                 {
                     sfd.Filter = "Registry Dateien|*.reg";
@@ -708,9 +718,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 }
                 else
                 {
-                    // If the user renamed the cache file in the dialog, Replace finds nothing to
-                    // swap. The .reg content then overwrites the cache file just written.
-                    sfd.FileName = sfd.FileName.Replace(@"User Settings_" + _f.Vaultname + ".cache", @"Client_Vault_" + _f.Vaultname + ".reg");
+                    sfd.FileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sfd.FileName), @"Client_Vault_" + _f.Vaultname + ".reg");
                     using (var outputFile = new System.IO.StreamWriter(sfd.FileName))
                     {
                         foreach (string line in filelines)
@@ -816,6 +824,8 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                         {
                             notrufen = true;
                         }
+
+                        temprk.Close();
                     }
                 }
 
@@ -841,10 +851,10 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                         catch
                         {
                             notrufen = true;
-                            // A folder that cannot be created rethrows out of the click handler.
-                            // The summary message and the refresh below are then skipped, so
-                            // setting notrufen has no visible effect on this path.
-                            throw new System.IO.DirectoryNotFoundException("Ordner wurde nicht erstellt: " + folderpath);
+                            // A folder that cannot be created is shown and ends the loop; the
+                            // summary message below then reports the failure.
+                            _ = MessageBox.Show("Ordner wurde nicht erstellt: " + folderpath, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            break;
                         }
                     }
                 }
@@ -861,7 +871,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                     catch
                     {
                         notrufen = true;
-                        throw new System.IO.DirectoryNotFoundException("Ordner wurde nicht erstellt: " + versionhist);
+                        _ = MessageBox.Show("Ordner wurde nicht erstellt: " + versionhist, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }

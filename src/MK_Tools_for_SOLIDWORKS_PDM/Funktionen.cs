@@ -210,8 +210,10 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         // Registry lesen
         public static string RegistryReadValueCU(string key, string value)
         {
-            RegistryKey hive = Registry.CurrentUser.OpenSubKey(key, false);
-            return hive?.GetValue(value, "").ToString();
+            using (RegistryKey hive = Registry.CurrentUser.OpenSubKey(key, false))
+            {
+                return hive?.GetValue(value, "").ToString();
+            }
         }
 
         public string RegistryReadValueLM(string key, string value)
@@ -429,9 +431,11 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 string connectionstring = $"Server={SQLServer};initial catalog={Database};User ID={SQLUser};Password={SQLPassword}";
                 try
                 {
-                    SqlConnection connection = new SqlConnection(connectionstring);
-                    connection.Open();
-                    returnvalue = true;
+                    using (SqlConnection connection = new SqlConnection(connectionstring))
+                    {
+                        connection.Open();
+                        returnvalue = true;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -563,6 +567,10 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 catch (Exception)
                 {
                     returnvalue = 0;
+                }
+                finally
+                {
+                    myConnection.Dispose();
                 }
             }
 
@@ -841,7 +849,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             {
                 using (RegistryKey subkey = Registry.CurrentUser.OpenSubKey(regPath, true))
                 {
-                    foreach (string valuename in subkey.GetValueNames().Where(valuename => valuename.Contains("Programm_")))
+                    foreach (string valuename in subkey.GetValueNames().Where(valuename => valuename.Contains("Programm_") || valuename.Contains("Dateipfad")))
                     {
                         subkey.DeleteValue(valuename);
                     }

@@ -67,10 +67,10 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                         }
                     }
                     var path = string.Empty;
-                    // This is an exact comparison, so only a folder whose attributes are Directory
-                    // alone takes this branch. Folders use the Explorer icon, but the folder path
-                    // itself is what gets stored.
-                    if (file.Attributes == FileAttributes.Directory)
+                    // Any folder takes this branch, also one with further attributes such as
+                    // ReadOnly or Hidden. Folders use the Explorer icon, but the folder path itself
+                    // is what gets stored.
+                    if ((file.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                     {
                         path = @"C:\Windows\explorer.exe";
                     }
@@ -129,7 +129,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 DirectoryInfo folder = null;
                 string filepath = null;
 
-                if (file.Attributes == FileAttributes.Directory)
+                if ((file.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                 {
                     filepath = @"C:\Windows\explorer.exe";
                     folder = new DirectoryInfo(file.FullName);
@@ -144,9 +144,9 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                     var icon = iconExtract(filepath);
                     if (icon == null)
                     {
-                        // A failed icon read ends the loop, so later links get no button on this
-                        // pass, but the registry is still written below.
-                        break;
+                        // A link whose icon can't be read gets no button on this pass; the later
+                        // links still get theirs.
+                        continue;
                     }
                     FlowLayoutPanel flp = new FlowLayoutPanel()
                     {
@@ -279,7 +279,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             {
                 FileInfo file = new FileInfo(ReadSettings.LinkSettings[i].path);
                 DirectoryInfo folder = null;
-                if (file.Attributes == FileAttributes.Directory)
+                if ((file.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                 {
                     folder = new DirectoryInfo(file.FullName);
                     toolTipbtn.Show("Name:\t\t" + folder.Name + "\nFullname:\t" + folder.FullName, btn);
