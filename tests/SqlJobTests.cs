@@ -124,6 +124,10 @@ namespace Tests
             filter.Text = "3031";
             Ui.Click(page, "btnSearch");
             Assert.Equal(new[] { "BACKUP02" }, Column(page, "Servername"));
+            filter.Text = "9999";
+            Ui.Click(page, "btnSearch");
+            Assert.Empty(Column(page, "Servername"));
+            Ui.Call(page, "dgvTest_CellMouseDoubleClick", page.dgvTest, new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
             Assert.Empty(dialogs.Messages);
         }
 
@@ -131,7 +135,7 @@ namespace Tests
         public void VaultCheckImportsRunsFiltersAndDeletesAUserQuery()
         {
             string file = Path.Combine(Ui.TempFolder(), "Eigene Abfrage.txt");
-            File.WriteAllText(file, "--Sheetname=EigeneSpaltenStartzeile=A1\r\nSELECT Name FROM Users");
+            File.WriteAllText(file, "--Sheetname=EigeneSpaltenStartzeile=A1\r\nSELECT Name AS [Benutzer Name] FROM Users");
             sql.Execute("Tresor1", "INSERT INTO Users (Name) VALUES ('Gast')");
             Connect();
             var page = ChooseDatabase();
@@ -141,11 +145,11 @@ namespace Tests
             string copy = Path.Combine(Application.StartupPath, "User-Queries", "Eigene Abfrage.txt");
             Assert.True(File.Exists(copy));
             Query(page, "Eigene Abfrage");
-            Assert.Equal(new[] { "Admin", "Gast" }, Column(page, "Name"));
-            Ui.Get<ComboBox>(page, "cboColumnsDGV").SelectedItem = "Name";
+            Assert.Equal(new[] { "Admin", "Gast" }, Column(page, "Benutzer Name"));
+            Ui.Get<ComboBox>(page, "cboColumnsDGV").SelectedItem = "Benutzer Name";
             Ui.Get<ComboBox>(page, "cboFiltertext").Text = "Ga";
             Ui.Click(page, "btnSearch");
-            Assert.Equal(new[] { "Gast" }, Column(page, "Name"));
+            Assert.Equal(new[] { "Gast" }, Column(page, "Benutzer Name"));
             Query(page, "Eigene Abfrage", MouseButtons.Right);
             Assert.True(Ui.Get<ToolStripMenuItem>(page, "abfrageLöschenToolStripMenuItem").Available);
             dialogs.Answer(DialogResult.Yes);
@@ -154,6 +158,19 @@ namespace Tests
 
             Assert.False(File.Exists(copy));
             Assert.DoesNotContain(Ui.Get<TreeView>(page, "trvSQLQueries").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()), n => n.Text == "Eigene Abfrage");
+
+            // A query directly under SQL-Queries is deleted from its own folder, not from User-Queries.
+            string shipped = Path.Combine(Application.StartupPath, "SQL-Queries", "2024", "Eigene Abfrage.txt");
+            File.Copy(file, shipped);
+            dialogs.Answer(file, DialogResult.Yes);
+            Ui.Call(page, "abfrageImportierenToolStripMenuItem_Click", null, EventArgs.Empty);
+            Query(page, "Eigene Abfrage", MouseButtons.Right);
+            Ui.Call(page, "abfrageLöschenToolStripMenuItem_Click", null, EventArgs.Empty);
+            bool shippedLeft = File.Exists(shipped);
+            File.Delete(shipped);
+            Assert.False(shippedLeft);
+            Assert.True(File.Exists(copy));
+            File.Delete(copy);
         }
 
         [Fact]

@@ -25,6 +25,7 @@ namespace Tests
         public override void Dispose()
         {
             Registry.LocalMachine.DeleteSubKeyTree(SpsConfig, false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Wow6432Node\Pritenor", false);
             base.Dispose();
         }
 
@@ -61,6 +62,8 @@ namespace Tests
             Assert.Equal("Die Variable 'Benennung' wurde hinzugefügt!", dialogs.Messages.Last());
             Assert.Equal(1, sql.Query("Tresor1", "SELECT COUNT(*) FROM PDMTVariablen WHERE Name = 'Benennung'").Rows[0][0]);
             Assert.Equal("2", sql.Query("Tresor1", "SELECT Type FROM PDMTVariablen WHERE Name = 'Benennung'").Rows[0][0]);
+            // Block IDs 1 customproperty, 2 PRPSHEET, 3 FIRMENDATEN; extension IDs 1 sldprt, 2 sldasm (new), 3 slddrw (new).
+            Assert.Equal(new[] { "1 Benennung 1 2", "2 Description 1 3", "3 Kundenname 1 1" }, sql.Query("Tresor1", "SELECT BlockID || ' ' || Attribut || ' ' || VariablenID || ' ' || Extension1 FROM PDMTZAttributetoVariablen ORDER BY ID").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
 
             page.cboVarName.Text = "Material";
             page.cboTyp.SelectedItem = "Zahl";
@@ -70,7 +73,7 @@ namespace Tests
             Ui.Click(page, "btnAdd");
             Assert.Equal("Die Variable 'Material' wurde hinzugefügt!", dialogs.Messages.Last());
             Assert.Equal("3", sql.Query("Tresor1", "SELECT Type FROM PDMTVariablen WHERE Name = 'Material'").Rows[0][0]);
-            Assert.Equal("Material", sql.Query("Tresor1", "SELECT Attribut FROM PDMTZAttributetoVariablen ORDER BY ID DESC").Rows[0][0]);
+            Assert.Equal("1 Material 2 3", sql.Query("Tresor1", "SELECT BlockID || ' ' || Attribut || ' ' || VariablenID || ' ' || Extension1 FROM PDMTZAttributetoVariablen ORDER BY ID DESC").Rows[0][0]);
             Assert.Equal(new object[] { "sldprt", "sldasm", "slddrw" }, sql.Query("Tresor1", "SELECT Name FROM PDMTExtensions ORDER BY ID").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
         }
 
@@ -82,21 +85,56 @@ namespace Tests
             page.cboTyp.SelectedItem = "Liste";
             Ui.Click(page, "btnChange");
             Assert.StartsWith("SQL-Datenbankfehler: Could not find stored procedure 'changevariablename'.", dialogs.Messages[0]);
-            Assert.Equal("Die Variable 'Benennung' wurde überschrieben!!", dialogs.Messages.Last());
+            Assert.Equal("Die Variable 'Benennung' konnte nicht überschrieben werden!", dialogs.Messages.Last());
             Assert.Equal("5", sql.Query("Tresor1", "SELECT Type FROM PDMTVariablen WHERE Name = 'Benennung'").Rows[0][0]);
         }
 
         [Fact]
-        public void AtMostFiveBlockLinesCanBeAdded()
+        public void AtMostFiveBlockLinesCanBeAddedAndADeletedLineFreesItsNumber()
         {
             Variablen_erstellen page = Variables();
-            for (int i = 0; i < 6; i++)
+            GroupBox group = Field<GroupBox>(page, "grpVariable");
+            for (int i = 0; i < 3; i++)
+            {
+                Ui.Click(page, "btnAddBlock");
+            }
+
+            Ui.Call(page, "BtnDeleteLine_Click", group.Controls["btnDeleteLineP2"], EventArgs.Empty);
+            for (int i = 0; i < 4; i++)
             {
                 Ui.Click(page, "btnAddBlock");
             }
 
             Assert.Equal("Sie können keine weiteren 5 Sonderfelder hinzufügen!", dialogs.Messages.Single());
-            Assert.NotNull(Field<GroupBox>(page, "grpVariable").Controls["cboBlockP5"]);
+            Assert.Equal(new[] { "cboBlockP1", "cboBlockP2", "cboBlockP3", "cboBlockP4", "cboBlockP5" }, group.Controls.Cast<Control>().Select(c => c.Name).Where(n => n.StartsWith("cboBlockP")).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ANameThatTheVaultDoesNotHoldIsReportedAndF5ShowsNoType()
+        {
+            var page = Open<Variablen_erstellen>("tsVariablenerstellen", "variablen_Erstellen");
+            page.cboVarName.Text = "Neu";
+            page.cboVault.SelectedItem = "Tresor1";
+            Assert.Equal("Die Variable 'Neu' existiert noch nicht!", dialogs.Messages.Single());
+            page.cboVarName.SelectedItem = "Benennung";
+            page.cboVarName.Text = "Neu";
+            Ui.Call(page, "cboVarName_KeyDown", page.cboVarName, new KeyEventArgs(Keys.F5));
+            Assert.Equal("", page.cboTyp.Text);
+            Assert.False(Field<Button>(page, "btnChange").Visible);
+        }
+
+        [Fact]
+        public void TheVaultsDatabaseIsAlsoFoundInThe32BitView()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(SpsConfig, false);
+            using (RegistryKey vault = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\Pritenor\SPSConfig\Vaults\Tresor1"))
+            {
+                vault.SetValue("sqlServername", sql.Server);
+                vault.SetValue("sqlDatabasename", "Tresor1");
+            }
+
+            Assert.Equal("Tresor1", Field<TextBox>(Variables(), "txtDatabase").Text);
+            Assert.Empty(dialogs.Messages);
         }
 
         [Fact]
@@ -164,6 +202,13 @@ namespace Tests
         [Fact]
         public void ChoosingAVaultOnTheCheckPageReadsItsDatabase()
         {
+            var page = Open<Tresor_Konfigurationspruefung>("tsTresorpruefung", "tresor_Konfigurationspruefung");
+            Ui.Call(page, "cboVault_DropDown", page.cboVault, EventArgs.Empty);
+            page.cboVault.SelectedItem = "Tresor1";
+            Assert.Equal("", ReadSettings.MainSettings[0].sqlServername);
+            page.cboVault.SelectedIndex = -1;
+            dialogs.Messages.Clear();
+
             string key = @"SOFTWARE\" + Ui.Get<ToolStripButton>(main, "tsTresorpruefung").Text + @"\ - Tresor1";
             using (RegistryKey vault = Registry.LocalMachine.CreateSubKey(key))
             {
@@ -171,8 +216,6 @@ namespace Tests
                 vault.SetValue("Database", "Tresor1");
             }
 
-            var page = Open<Tresor_Konfigurationspruefung>("tsTresorpruefung", "tresor_Konfigurationspruefung");
-            Ui.Call(page, "cboVault_DropDown", page.cboVault, EventArgs.Empty);
             page.cboVault.SelectedItem = "Tresor1";
             Registry.LocalMachine.DeleteSubKeyTree(key.Substring(0, key.LastIndexOf('\\')));
 

@@ -41,7 +41,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         public string SQLServer
         {
             get => ReadSettings.MainSettings[0].sqlServername;
-            set => ReadSettings.MainSettings[0].sqlServername = value;
+            set => ReadSettings.MainSettings[0].sqlServername = value ?? "";
         }
 
         public string SQLUser
@@ -541,7 +541,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         }
 
         // Abfrage mit Integer Wert in SQL anstoßen
-        public int SQLQueryInt(string sqlCommand, string initialcatalog)
+        public int SQLQueryInt(string sqlCommand, string initialcatalog, params SqlParameter[] parameters)
         {
             int returnvalue = 0;
             if (SQLCheckDatabaseExists(initialcatalog))
@@ -557,6 +557,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
                     using (var sqlCmd = new SqlCommand(sqlCommand, myConnection))
                     {
+                        sqlCmd.Parameters.AddRange(parameters);
                         var thisReader = sqlCmd.ExecuteReader();
                         while (thisReader.Read())
                         {

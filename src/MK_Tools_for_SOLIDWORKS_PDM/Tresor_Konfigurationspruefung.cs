@@ -93,14 +93,17 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             cboDatabase.Text = _f.RegistryReadValueLM(keyToSearch + " - " + cboVault.Text, "Database");
 
             // Fallback when the first registry location gives no server: the values are read from
-            // a key under the current user instead.
+            // a key under the current user instead, if that key exists.
             if (string.IsNullOrEmpty(_f.SQLServer))
             {
                 keyToSearch = "SOFTWARE\\Software Mechanik\\Addin für SOLIDWORKS PDM\\";
                 using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyToSearch))
                 {
-                    ReadSettings.MainSettings[0].sqlServername = (string)Microsoft.Win32.Registry.GetValue(key + " - " + cboVault.Text, "Servername", "");
-                    cboDatabase.Text = (string)Microsoft.Win32.Registry.GetValue(key + " - " + cboVault.Text, "sqlDatabase", "");
+                    if (key != null)
+                    {
+                        ReadSettings.MainSettings[0].sqlServername = (string)Microsoft.Win32.Registry.GetValue(key + " - " + cboVault.Text, "Servername", "");
+                        cboDatabase.Text = (string)Microsoft.Win32.Registry.GetValue(key + " - " + cboVault.Text, "sqlDatabase", "");
+                    }
                 }
             }
 
@@ -235,8 +238,9 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 node.Tag = subDir;
 
                 // These checks use Contains and the first match wins. "EPDM -
-                // Einzelteile-Drehmoment" must be tested before "EPDM - Einzelteile" because the
-                // shorter name is contained in the longer one.
+                // Baugruppen-Drehmoment" and "EPDM - Einzelteile-Drehmoment" must be tested before
+                // "EPDM - Baugruppe" and "EPDM - Einzelteile" because the shorter name is contained
+                // in the longer one.
                 if (subDir.Name.Contains("EPDM - Artikel"))
                 {
                     node.ImageKey = "IPT_15677";
@@ -247,15 +251,15 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                     node.ImageKey = "IPT_PMPBOMSWAPPART_17055";
                     node.SelectedImageKey = "IPT_Explore_13187";
                 }
-                else if (subDir.Name.Contains("EPDM - Baugruppe"))
-                {
-                    node.ImageKey = "IPT_Explore_13187";
-                    node.SelectedImageKey = "IPT_15677";
-                }
                 else if (subDir.Name.Contains("EPDM - Baugruppen-Drehmoment"))
                 {
                     node.ImageKey = "Explore_Large_15777";
                     node.SelectedImageKey = "IPT_PMPBOMSWAPPART_17055";
+                }
+                else if (subDir.Name.Contains("EPDM - Baugruppe"))
+                {
+                    node.ImageKey = "IPT_Explore_13187";
+                    node.SelectedImageKey = "IPT_15677";
                 }
                 else if (subDir.Name.Contains("EPDM - Einzelteile-Drehmoment"))
                 {
@@ -515,12 +519,12 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
                 if (cboFiltertext.Text == "gleich")
                 {
-                    dt.DefaultView.RowFilter = string.Format("{0} = '{1}'", cboColumnsDGV.Text, cboFiltertext.Text);
+                    dt.DefaultView.RowFilter = string.Format("[{0}] = '{1}'", cboColumnsDGV.Text, cboFiltertext.Text);
                     dgvTest.DataSource = dt;
                 }
                 else if (cboFiltertext.Text == "ungleich")
                 {
-                    dt.DefaultView.RowFilter = string.Format("{0} <> '{1}'", cboColumnsDGV.Text, cboFiltertext.Text);
+                    dt.DefaultView.RowFilter = string.Format("[{0}] <> '{1}'", cboColumnsDGV.Text, cboFiltertext.Text);
                     dgvTest.DataSource = dt;
                 }
                 else if (cboFiltertext.Text == "")
@@ -531,9 +535,10 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 else
                 {
                     // Substring match in a DataView RowFilter; the column is compared as text, so
-                    // number columns match too. Single quotes are doubled so the text stays one
-                    // string literal, e.g. O'Neil becomes 'O''Neil'.
-                    dt.DefaultView.RowFilter = string.Format("CONVERT({0}, 'System.String') LIKE '%{1}%' ", cboColumnsDGV.Text, cboFiltertext.Text.Replace("'", "''"));
+                    // number columns match too. The column name stands in brackets, so a name
+                    // with a space works. Single quotes are doubled so the text stays one string
+                    // literal, e.g. O'Neil becomes 'O''Neil'.
+                    dt.DefaultView.RowFilter = string.Format("CONVERT([{0}], 'System.String') LIKE '%{1}%' ", cboColumnsDGV.Text, cboFiltertext.Text.Replace("'", "''"));
                     dgvTest.DataSource = dt;
                 }
             }
@@ -638,9 +643,9 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         private void abfrageLöschenToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            // The path always points into User-Queries, whatever branch the node came from. The
+            // The path points into the folder of the node's parent, where the query file lies. The
             // node is removed only after the file was deleted.
-            string file = System.IO.Path.Combine(_dirUserQueries.FullName, trvSQLQueries.SelectedNode.Text + ".txt");
+            string file = System.IO.Path.Combine(((DirectoryInfo)trvSQLQueries.SelectedNode.Parent.Tag).FullName, trvSQLQueries.SelectedNode.Text + ".txt");
 
             if (MessageBox.Show("Abfrage " + trvSQLQueries.SelectedNode.Text + " wirklich löschen?", "Abfrage löschen?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
@@ -892,11 +897,13 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         private string[] ReadFirstLineSQLFile(FileInfo file)
         {
             string[] name;
-            StreamReader tr = new StreamReader(file.FullName, Encoding.Default);
-            string line = tr.ReadLine();
-            string[] delim = new string[3] { "--", "Sheetname=", "SpaltenStartzeile=" };
-            name = line.Split(delim, StringSplitOptions.RemoveEmptyEntries);
-            tr.Close();
+            using (StreamReader tr = new StreamReader(file.FullName, Encoding.Default))
+            {
+                string line = tr.ReadLine();
+                string[] delim = new string[3] { "--", "Sheetname=", "SpaltenStartzeile=" };
+                name = line.Split(delim, StringSplitOptions.RemoveEmptyEntries);
+                tr.Close();
+            }
             return name;
         }
         /// <summary>
@@ -1162,10 +1169,13 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
         private void dgvTest_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // A double click always selects the whole row of the current cell.
+            // A double click always selects the whole row of the current cell, if there is one.
             dgvTest.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-            dgvTest.Rows[dgvTest.CurrentCell.RowIndex].Selected = true;
+            if (dgvTest.CurrentCell != null)
+            {
+                dgvTest.Rows[dgvTest.CurrentCell.RowIndex].Selected = true;
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
+using System.Data.SqlClient;
 using Microsoft.Win32;
 using EPDM.Interop.epdm;
 
@@ -333,12 +334,15 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                         if (string.IsNullOrEmpty(_f.SQLServer))
                         {
                             _regPath = @"SOFTWARE\Wow6432Node\Pritenor\SPSConfig";
-                            using (RegistryKey _keyKey = Registry.CurrentUser.OpenSubKey(_regPath))
+                            using (RegistryKey _keyKey = Registry.LocalMachine.OpenSubKey(_regPath))
                             {
-                                ReadSettings.MainSettings[0].sqlServername = (string)Registry.GetValue(_keyKey
-                                    + @"\Vaults\" + cboVault.Text, @"sqlServername", "");
-                                txtDatabase.Text = (string)Registry.GetValue(_keyKey
-                                    + @"\Vaults\" + cboVault.Text, @"sqlDatabasename", "");
+                                if (_keyKey != null)
+                                {
+                                    ReadSettings.MainSettings[0].sqlServername = (string)Registry.GetValue(_keyKey
+                                        + @"\Vaults\" + cboVault.Text, @"sqlServername", "");
+                                    txtDatabase.Text = (string)Registry.GetValue(_keyKey
+                                        + @"\Vaults\" + cboVault.Text, @"sqlDatabasename", "");
+                                }
                             }
                         }
 
@@ -362,7 +366,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 return;
             }
 
-            if (variablefromdb.Count == 0)
+            if (variablefromdb[0].variableName == null)
             {
                 MessageBox.Show("Die Variable '" + cboVarName.Text + "' existiert noch nicht!",
                             "Variablen erstellen",
@@ -429,7 +433,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
             if (renewVariable)
             {
-                if (variablefromdb.Count == 0)
+                if (variablefromdb[0].variableName == null)
                 {
                     _changed = false;
                     return _changed;
@@ -534,6 +538,13 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 variablefromdb[0].vartype = _type;
 
                 break;
+            }
+
+            // A name that the vault doesn't hold leaves one empty entry without a name, as the
+            // callers read entry 0.
+            if (variablefromdb.Count == 0)
+            {
+                variablefromdb.Add(new VariableSet());
             }
         }
 
@@ -901,6 +912,14 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                     _cboErweiterung.Location = new Point(_cboErweiterung.Left, _cboErweiterung.Top - Zeilenabstand);
                     _cboAttribut.Location = new Point(_cboAttribut.Left, _cboAttribut.Top - Zeilenabstand);
                     _btnDeleteLine.Location = new Point(_btnDeleteLine.Left, _btnDeleteLine.Top - Zeilenabstand);
+
+                    // The moved line takes the number of the line above, so the next added line
+                    // gets a free number.
+                    int _nummer = int.Parse(s.Substring(s.Length - 1)) - 1;
+                    _cboBlock.Name = "cboBlockP" + _nummer;
+                    _cboErweiterung.Name = "cboErweiterungP" + _nummer;
+                    _cboAttribut.Name = "cboAttributP" + _nummer;
+                    _btnDeleteLine.Name = "btnDeleteLineP" + _nummer;
                 }
             }
 
@@ -1374,32 +1393,36 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
             try
             {
+                // Every attribute is linked to the saved variable by its ID.
+                int _variableID = _f.SQLQueryInt("SELECT ID FROM PDMTVariablen WHERE Name = @name", _f.Database,
+                    new SqlParameter("@name", Variablechanged[0].variableName));
+
                 if (chkCustomProperty.Checked == true)
                 {
                     int _blockID = _f.SQLQueryInt("SELECT ID FROM PDMTTabellen WHERE Name = '" 
-                        + Sql(cboVarName.Text) + "'", _f.Database);
+                        + Sql(lblCustomProperty.Text) + "'", _f.Database);
                     
-                    insertAttribut = "INSERT INTO PDMTZAttributetoVariablen (BlockID, Attribut) " +
-                        "VALUES ('" + _blockID + "','" + Sql(txtAttributCustomProperty.Text) + "');";
+                    insertAttribut = "INSERT INTO PDMTZAttributetoVariablen (BlockID, Attribut, VariablenID) " +
+                        "VALUES ('" + _blockID + "','" + Sql(txtAttributCustomProperty.Text) + "', '" + _variableID + "');";
 
                     _f.SQLExecute(insertAttribut, _f.Database);
 
-                    insertExtensions(_blockID, cboErweiterungCustomProperty, 
-                        chkCustomProperty.Text, txtAttributCustomProperty.Text);
+                    insertExtensions(_variableID, cboErweiterungCustomProperty, 
+                        _blockID, txtAttributCustomProperty.Text);
                 }
 
                 if (chkPRPSHEET.Checked == true)
                 {
                     int _blockID =_f.SQLQueryInt("SELECT ID FROM PDMTTabellen WHERE Name = '" 
-                        + Sql(cboVarName.Text) + "'", _f.Database);
+                        + Sql(lblPRPSHEET.Text) + "'", _f.Database);
 
-                    insertAttribut = "INSERT INTO PDMTZAttributetoVariablen (BlockID, Attribut) " +
-                        "VALUES ('" + _blockID + "','" + Sql(txtAttributPRPSHEET.Text) + "');";
+                    insertAttribut = "INSERT INTO PDMTZAttributetoVariablen (BlockID, Attribut, VariablenID) " +
+                        "VALUES ('" + _blockID + "','" + Sql(txtAttributPRPSHEET.Text) + "', '" + _variableID + "');";
 
                     _f.SQLExecute(insertAttribut, _f.Database);
 
-                    insertExtensions(_blockID, cboErweiterungPRPSHEET, 
-                        chkPRPSHEET.Text, txtAttributPRPSHEET.Text);
+                    insertExtensions(_variableID, cboErweiterungPRPSHEET, 
+                        _blockID, txtAttributPRPSHEET.Text);
                 }
 
                 foreach (string field in Sonderfelderliste())
@@ -1412,15 +1435,15 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                         field.Substring(field.Length - 1)] as ComboBox;
 
                     int _blockID =_f.SQLQueryInt("SELECT ID FROM PDMTTabellen WHERE Name = '" 
-                        + Sql(cboVarName.Text) + "'", _f.Database);
+                        + Sql(_comboBoxBlock.Text) + "'", _f.Database);
 
                     insertAttribut = "INSERT INTO PDMTZAttributetoVariablen (BlockID, Attribut, VariablenID) " +
                         "VALUES ('" + _blockID + "','" + Sql(_comboBoxAttribut.Text) + "', '" 
-                        + Sql(_comboBoxBlock.Text) + "');";
+                        + _variableID + "');";
 
                     _f.SQLExecute(insertAttribut, _f.Database);
 
-                    insertExtensions(_blockID, _comboBoxErweiterung, _comboBoxBlock.Text, 
+                    insertExtensions(_variableID, _comboBoxErweiterung, _blockID, 
                         _comboBoxAttribut.Text);
                 }
 
@@ -1439,9 +1462,9 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         /// </summary>
         /// <param name="variableID">Variable ID of the current variable</param>
         /// <param name="comboBox">Extension combobox</param>
-        /// <param name="blockName">The block of the fields</param>
+        /// <param name="blockID">The block ID of the fields</param>
         /// <param name="attribute">The class of the fields</param>
-        private void insertExtensions(int variableID, ComboBox comboBox, string blockName, string attribute)
+        private void insertExtensions(int variableID, ComboBox comboBox, int blockID, string attribute)
         {
             string[] _ext = _f.StringSplit(comboBox.Text);
 
@@ -1451,7 +1474,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
             int _pdmzID = _f.SQLQueryInt("SELECT ID FROM PDMTZAttributetoVariablen " +
                 "WHERE Attribut = '" + Sql(attribute) + "' AND VariablenID = '" 
-                + variableID + "' AND BlockID = '" + Sql(blockName) + "'", _f.Database);
+                + variableID + "' AND BlockID = '" + blockID + "'", _f.Database);
 
             foreach (string _list in _ext)
             {
@@ -1460,12 +1483,11 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                     InsertExtensions = "INSERT INTO PDMTExtensions (Name) VALUES ('" + Sql(_list) + "');";
                     _f.SQLExecute(InsertExtensions, _f.Database);
                 }
-                else
-                {
-                    extensionID = _f.SQLQueryInt("SELECT ID FROM PDMTExtensions WHERE Name = '" + Sql(_list) + "'", _f.Database);
-                    InsertExtensions = "UPDATE PDMTZAttributetoVariablen SET Extension1 ='" + extensionID + "' WHERE ID = '" + _pdmzID + "';";
-                    _f.SQLExecute(InsertExtensions, _f.Database);
-                }
+
+                // A new extension is linked as well as one that was there already.
+                extensionID = _f.SQLQueryInt("SELECT ID FROM PDMTExtensions WHERE Name = '" + Sql(_list) + "'", _f.Database);
+                InsertExtensions = "UPDATE PDMTZAttributetoVariablen SET Extension1 ='" + extensionID + "' WHERE ID = '" + _pdmzID + "';";
+                _f.SQLExecute(InsertExtensions, _f.Database);
             }
         }
 
@@ -1529,29 +1551,38 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             _sqlQuery = _sqlQuery + Environment.NewLine + "EXEC changelogdatei '" 
                 + Sql(variablefromdb[0].variableName) + "', '" + Sql(Variablechanged[0].variableName) + "'";
 
-            _f.SQLExecute(_sqlQuery, _f.Database);
+            bool _successful = _f.SQLExecute(_sqlQuery, _f.Database);
 
             DataTable _tableID = _f.FillData("SELECT ID FROM PDMTExtensions WHERE Name = '_Extens"
                 + variablefromdb[0].variableID + "'", _f.Database);
 
             for (int i = 0; i < _tableID.Rows.Count; i++)
             {
-                _f.SQLExecute("DELETE PDMTZAttributetoStamm WHERE ExtensionID IN ('"
+                _successful &= _f.SQLExecute("DELETE PDMTZAttributetoStamm WHERE ExtensionID IN ('"
                     + _tableID.Rows[i]["ID"].ToString() + "');",
                     _f.Database);
 
-                _f.SQLExecute("DELETE PDMTExtensions WHERE ID IN ('"
+                _successful &= _f.SQLExecute("DELETE PDMTExtensions WHERE ID IN ('"
                     + _tableID.Rows[i]["ID"].ToString() + "');",
                     _f.Database);
             }
 
-            insertAttribute();
-
-            MessageBox.Show("Die Variable '" + cboVarName.Text
-                + "' wurde überschrieben!!",
+            if (insertAttribute() && _successful)
+            {
+                MessageBox.Show("Die Variable '" + cboVarName.Text
+                    + "' wurde überschrieben!!",
                                 "Variablen erstellen",
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Information);
+            }
+            else
+            {
+                MessageBox.Show("Die Variable '" + cboVarName.Text
+                    + "' konnte nicht überschrieben werden!",
+                                "Variablen erstellen",
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Error);
+            }
 
             LoadVariable(cboVarName.Text);
 

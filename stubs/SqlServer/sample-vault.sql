@@ -22,3 +22,4 @@ INSERT INTO Databases VALUES ('5A1B2C3D-0000-4000-8000-000000000001', 'ORDER-1',
 INSERT INTO Server_Database VALUES ('Tresor1');
 INSERT INTO PDMTVariablen (Name, Type, Eindeutig, Pflichtwert, Versionsfrei, Versionsfreieigenschaft) VALUES ('Benennung', '1', 'True', 'True', 'False', 'False');
 INSERT INTO PDMTExtensions (Name) VALUES ('sldprt');
+INSERT INTO PDMTTabellen (Name) VALUES ('customproperty'), ('PRPSHEET'), ('FIRMENDATEN'), ('PrpStr');
