@@ -36,6 +36,12 @@ namespace Tests
             return page;
         }
 
+        /// <summary>The attribute rows as "BlockID Attribut VariablenID Extension1", in the order they were written.</summary>
+        private string[] AttributeRows()
+        {
+            return sql.Query("Tresor1", "SELECT BlockID || ' ' || Attribut || ' ' || VariablenID || ' ' || Extension1 FROM PDMTZAttributetoVariablen ORDER BY ID").Rows.Cast<System.Data.DataRow>().Select(r => r[0] as string).ToArray();
+        }
+
         private T Field<T>(object page, string name)
         {
             return Ui.Get<T>(page, name);
@@ -63,7 +69,7 @@ namespace Tests
             Assert.Equal(1, sql.Query("Tresor1", "SELECT COUNT(*) FROM PDMTVariablen WHERE Name = 'Benennung'").Rows[0][0]);
             Assert.Equal("2", sql.Query("Tresor1", "SELECT Type FROM PDMTVariablen WHERE Name = 'Benennung'").Rows[0][0]);
             // Block IDs 1 customproperty, 2 PRPSHEET, 3 FIRMENDATEN; extension IDs 1 sldprt, 2 sldasm (new), 3 slddrw (new).
-            Assert.Equal(new[] { "1 Benennung 1 2", "2 Description 1 3", "3 Kundenname 1 1" }, sql.Query("Tresor1", "SELECT BlockID || ' ' || Attribut || ' ' || VariablenID || ' ' || Extension1 FROM PDMTZAttributetoVariablen ORDER BY ID").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+            Assert.Equal(new[] { "1 Benennung 1 2", "2 Description 1 3", "3 Kundenname 1 1" }, AttributeRows());
 
             page.cboVarName.Text = "Material";
             page.cboTyp.SelectedItem = "Zahl";
@@ -73,7 +79,7 @@ namespace Tests
             Ui.Click(page, "btnAdd");
             Assert.Equal("Die Variable 'Material' wurde hinzugefügt!", dialogs.Messages.Last());
             Assert.Equal("3", sql.Query("Tresor1", "SELECT Type FROM PDMTVariablen WHERE Name = 'Material'").Rows[0][0]);
-            Assert.Equal("1 Material 2 3", sql.Query("Tresor1", "SELECT BlockID || ' ' || Attribut || ' ' || VariablenID || ' ' || Extension1 FROM PDMTZAttributetoVariablen ORDER BY ID DESC").Rows[0][0]);
+            Assert.Equal("1 Material 2 3", AttributeRows().Last());
             Assert.Equal(new object[] { "sldprt", "sldasm", "slddrw" }, sql.Query("Tresor1", "SELECT Name FROM PDMTExtensions ORDER BY ID").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
         }
 
