@@ -809,7 +809,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                                 // Dateiattribute Hidden löschen
                                 fi.Attributes &= ~System.IO.FileAttributes.Hidden;
                                 string[] lines = System.IO.File.ReadAllLines(details);
-                                for (int i = 0; i < System.Linq.Enumerable.Count(lines); i++)
+                                for (int i = 0; i < lines.Length; i++)
                                 {
                                     if (lines[i].StartsWith("[SOFTWARE"))
                                     {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using EPDM.Interop.epdm;
-using Attribute = System.Attribute;
 using Microsoft.Win32;
 using System.Linq;
 using System.Net;
@@ -689,7 +688,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             var hive = Registry.CurrentUser.OpenSubKey(key, false);
             if (hive != null)
             {
-                returnvalue += hive.GetValueNames().Cast<string>()
+                returnvalue += hive.GetValueNames()
                                    .Where(subvalue => subvalue.Contains(stringcontains)).Count();
             }
 

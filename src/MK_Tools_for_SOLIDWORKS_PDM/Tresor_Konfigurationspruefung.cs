@@ -331,8 +331,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             // click handlers append ".txt" again to find the file.
             foreach (TreeNode file in dir.GetFiles()
                 .Where(datei => datei.Name.Contains(".txt"))
-                .Select(datei => new { datei, dateiNode = new TreeNode(datei.Name.Replace(".txt", "")) })
-                .Select(e => e.dateiNode))
+                .Select(datei => new TreeNode(datei.Name.Replace(".txt", ""))))
             {
                 file.ImageKey = "31 - Copy";
                 nodeToAddTo.Nodes.Add(file);
@@ -418,7 +417,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
                 }
                 // A second lookup built from the node's FullPath under the application folder,
                 // using the tree's path separator.
-                string folderNodeName = System.IO.Path.Combine(new string[] { Application.StartupPath + "\\" + e.Node.FullPath + ".txt" });
+                string folderNodeName = System.IO.Path.Combine(Application.StartupPath + "\\" + e.Node.FullPath + ".txt");
                 if (System.IO.File.Exists(folderNodeName))
                 {
                     string selectsql = System.IO.File.ReadAllText(folderNodeName, Encoding.Default);
@@ -468,7 +467,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             List<string> filterList = new List<string> { };
             string cellValueNew = null;
 
-            string folderNodeName = System.IO.Path.Combine(new string[] { ((DirectoryInfo)trvSQLQueries.SelectedNode.Parent.Tag).FullName, trvSQLQueries.SelectedNode.Text + ".txt" });
+            string folderNodeName = System.IO.Path.Combine(((DirectoryInfo)trvSQLQueries.SelectedNode.Parent.Tag).FullName, trvSQLQueries.SelectedNode.Text + ".txt");
             if (System.IO.File.Exists(folderNodeName))
             {
                 string selectsql = System.IO.File.ReadAllText(folderNodeName, Encoding.Default);
@@ -509,7 +508,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         {
             // The query file lies in the folder of the node's parent. Example: node "Teile" under
             // "EPDM - Artikel" with version "2022" gives "SQL-Queries\2022\EPDM - Artikel\Teile".
-            string folderNodeName = System.IO.Path.Combine(new string[] { ((DirectoryInfo)trvSQLQueries.SelectedNode.Parent.Tag).FullName, trvSQLQueries.SelectedNode.Text + ".txt" });
+            string folderNodeName = System.IO.Path.Combine(((DirectoryInfo)trvSQLQueries.SelectedNode.Parent.Tag).FullName, trvSQLQueries.SelectedNode.Text + ".txt");
             if (System.IO.File.Exists(folderNodeName))
             {
                 string selectsql = System.IO.File.ReadAllText(folderNodeName, Encoding.Default);
