@@ -8,10 +8,10 @@ namespace Microsoft.Office.Interop.Excel
 	using System.Security;
 
 	/// <summary>
-	/// InterfaceType 2 makes this a dispinterface. Every call goes through IDispatch by DispId, so
-	/// the DispIds, not the member order, must match Excel's.
+	/// InterfaceIsIDispatch makes this a dispinterface. Every call goes through IDispatch by
+	/// DispId, so the DispIds, not the member order, must match Excel's.
 	/// </summary>
-	[ComImport, TypeIdentifier, Guid("00020846-0000-0000-C000-000000000046"), InterfaceType((short) 2)]
+	[ComImport, TypeIdentifier, Guid("00020846-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface Range : IEnumerable
 	{
 		/// <summary>
@@ -108,7 +108,7 @@ namespace Microsoft.Office.Interop.Excel
 		object get_Item([In, MarshalAs(UnmanagedType.Struct)] object Index);
 	}
 
-	[ComImport, TypeIdentifier, InterfaceType((short) 2), Guid("00020893-0000-0000-C000-000000000046")]
+	[ComImport, TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("00020893-0000-0000-C000-000000000046")]
 	public interface Window
 	{
 		/// <summary>
