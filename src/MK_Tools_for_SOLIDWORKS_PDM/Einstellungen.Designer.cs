@@ -41,14 +41,14 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             this.btnConnectionTest = new System.Windows.Forms.Button();
             this.chkPassword = new System.Windows.Forms.CheckBox();
             this.lblPassword = new System.Windows.Forms.Label();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.gbUpdate = new System.Windows.Forms.GroupBox();
             this.btnReleasenotes = new System.Windows.Forms.Button();
             this.lblVersion = new System.Windows.Forms.Label();
             this.btnUpdate = new System.Windows.Forms.Button();
             this.chkAutoUpdate = new System.Windows.Forms.CheckBox();
             this.lblAutoUpdate = new System.Windows.Forms.Label();
             this.gbSQLServer.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.gbUpdate.SuspendLayout();
             this.SuspendLayout();
             // 
             // txtSQLPass
@@ -170,20 +170,20 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             this.lblPassword.TabIndex = 152;
             this.lblPassword.Text = "Kennwort speichern?";
             // 
-            // groupBox1
+            // gbUpdate
             // 
-            this.groupBox1.Controls.Add(this.btnReleasenotes);
-            this.groupBox1.Controls.Add(this.lblVersion);
-            this.groupBox1.Controls.Add(this.btnUpdate);
-            this.groupBox1.Controls.Add(this.chkAutoUpdate);
-            this.groupBox1.Controls.Add(this.lblAutoUpdate);
-            this.groupBox1.Font = new System.Drawing.Font("Century Gothic", 9.75F);
-            this.groupBox1.Location = new System.Drawing.Point(22, 177);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(398, 143);
-            this.groupBox1.TabIndex = 112;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Update";
+            this.gbUpdate.Controls.Add(this.btnReleasenotes);
+            this.gbUpdate.Controls.Add(this.lblVersion);
+            this.gbUpdate.Controls.Add(this.btnUpdate);
+            this.gbUpdate.Controls.Add(this.chkAutoUpdate);
+            this.gbUpdate.Controls.Add(this.lblAutoUpdate);
+            this.gbUpdate.Font = new System.Drawing.Font("Century Gothic", 9.75F);
+            this.gbUpdate.Location = new System.Drawing.Point(22, 177);
+            this.gbUpdate.Name = "gbUpdate";
+            this.gbUpdate.Size = new System.Drawing.Size(398, 143);
+            this.gbUpdate.TabIndex = 112;
+            this.gbUpdate.TabStop = false;
+            this.gbUpdate.Text = "Update";
             // 
             // btnReleasenotes
             // 
@@ -252,15 +252,15 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Window;
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.gbUpdate);
             this.Controls.Add(this.gbSQLServer);
             this.Name = "Einstellungen";
             this.Size = new System.Drawing.Size(752, 486);
             this.Load += new System.EventHandler(this.Einstellungen_Load);
             this.gbSQLServer.ResumeLayout(false);
             this.gbSQLServer.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.gbUpdate.ResumeLayout(false);
+            this.gbUpdate.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -274,7 +274,7 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
         public System.Windows.Forms.ComboBox cboServer;
         public System.Windows.Forms.TextBox txtSQLUser;
         private System.Windows.Forms.GroupBox gbSQLServer;
-        private GroupBox groupBox1;
+        private GroupBox gbUpdate;
         private Label lblAutoUpdate;
         private Button btnUpdate;
         private Label lblVersion;

@@ -572,11 +572,11 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             }
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void verzeichnisbaumÖffnenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             trvSQLQueries.ExpandAll();
         }
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void verzeichnisbaumSchließenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             trvSQLQueries.CollapseAll();
         }
@@ -1210,8 +1210,8 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             this.lblDatabase = new System.Windows.Forms.Label();
             this.cboDatabase = new System.Windows.Forms.ComboBox();
             this.cmsSQLQueries = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.verzeichnisbaumÖffnenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.verzeichnisbaumSchließenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dateiÖffnenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dateiBearbeitenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.abfrageImportierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1466,8 +1466,8 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             // cmsSQLQueries
             // 
             this.cmsSQLQueries.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem2,
+            this.verzeichnisbaumÖffnenToolStripMenuItem,
+            this.verzeichnisbaumSchließenToolStripMenuItem,
             this.dateiÖffnenToolStripMenuItem,
             this.dateiBearbeitenToolStripMenuItem,
             this.abfrageImportierenToolStripMenuItem,
@@ -1476,19 +1476,19 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
             this.cmsSQLQueries.Name = "contextMenuStrip1";
             this.cmsSQLQueries.Size = new System.Drawing.Size(224, 158);
             // 
-            // toolStripMenuItem1
+            // verzeichnisbaumÖffnenToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(223, 22);
-            this.toolStripMenuItem1.Text = "Verzeichnisbaum vollständig öffnen";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.verzeichnisbaumÖffnenToolStripMenuItem.Name = "verzeichnisbaumÖffnenToolStripMenuItem";
+            this.verzeichnisbaumÖffnenToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
+            this.verzeichnisbaumÖffnenToolStripMenuItem.Text = "Verzeichnisbaum vollständig öffnen";
+            this.verzeichnisbaumÖffnenToolStripMenuItem.Click += new System.EventHandler(this.verzeichnisbaumÖffnenToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // verzeichnisbaumSchließenToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(223, 22);
-            this.toolStripMenuItem2.Text = "Verzeichnisbaum vollständig schließen";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.verzeichnisbaumSchließenToolStripMenuItem.Name = "verzeichnisbaumSchließenToolStripMenuItem";
+            this.verzeichnisbaumSchließenToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
+            this.verzeichnisbaumSchließenToolStripMenuItem.Text = "Verzeichnisbaum vollständig schließen";
+            this.verzeichnisbaumSchließenToolStripMenuItem.Click += new System.EventHandler(this.verzeichnisbaumSchließenToolStripMenuItem_Click);
             // 
             // dateiÖffnenToolStripMenuItem
             // 
@@ -1603,8 +1603,8 @@ namespace MK_Tools_for_SOLIDWORKS_PDM
 
 
         private ContextMenuStrip cmsSQLQueries;
-        private ToolStripMenuItem toolStripMenuItem1;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem verzeichnisbaumÖffnenToolStripMenuItem;
+        private ToolStripMenuItem verzeichnisbaumSchließenToolStripMenuItem;
         private ToolStripMenuItem dateiÖffnenToolStripMenuItem;
         private ToolStripMenuItem dateiBearbeitenToolStripMenuItem;
         private ToolStripMenuItem abfrageImportierenToolStripMenuItem;
